@@ -325,7 +325,7 @@ namespace SELVOMEX
 
                 int fsize = 10;
                 int fstyle = iTextSharp.text.Font.NORMAL;
-                BaseColor fcolor = BaseColor.BLACK;
+                BaseColor fcolor = BaseColor.Black;
                 Font header_font = new Font(bch, fsize, fstyle, fcolor);
 
                 PdfPCell c = new PdfPCell(new Phrase("Заводской №", header_font));
@@ -487,7 +487,7 @@ namespace SELVOMEX
             {
                 base.OnEndPage(writer, document);
 
-                Font blackFont = new Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                Font blackFont = new Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                 Phrase phrase1 = new Phrase("Протокол", blackFont);
 
