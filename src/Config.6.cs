@@ -348,15 +348,15 @@ namespace SELVOMEX
                 {
                     switch (tp.GPSData.State)
                     {
-                        case GPSstate.Valid:
+                        case GPSstate.VALID:
                             PacketParseLB.Items.Add("Координаты валидны");
                             break;
 
-                        case GPSstate.Invalid:
+                        case GPSstate.NOT_VALID:
                             PacketParseLB.Items.Add("Координаты невалидны");
                             break;
 
-                        case GPSstate.Init:
+                        case GPSstate.INIT:
                             PacketParseLB.Items.Add("Инициализация GPS/ГЛОНАСС модуля");
                             break;
                     }
@@ -773,16 +773,6 @@ namespace SELVOMEX
         }
 
  
-        List<double> xm = new List<double>();
-        List<double> ym = new List<double>();
-        List<double> zm = new List<double>();
-        List<double> asit = new List<double>();
-
-        List<double> xm_c = new List<double>();
-        List<double> ym_c = new List<double>();
-        List<double> zm_c = new List<double>();
-        List<double> asit_c = new List<double>();
-
         /// <summary>
         /// Moves the freshly received samples into the chart history. Shorter series are padded so
         /// that all four stay the same length, which the index loop in ASI_chart_Timer_Tick relies
@@ -842,9 +832,6 @@ namespace SELVOMEX
         }
 
         
-        List<double> asi_c = new List<double>();
-        List<double> accv = new List<double>();
-        List<double> breakv = new List<double>();
         private void ASI_chart_Timer_Tick(object sender, EventArgs e)
         {
             asi_c.Clear();

@@ -706,7 +706,6 @@ namespace SELVOMEX
         private Button clearAuthMBtn;
         private Button ReadAuthMBtn;
         private Button button8;
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Builds the form for the given owner form. MainForm must not be null, because its printer

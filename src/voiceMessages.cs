@@ -72,7 +72,7 @@ namespace SELVOMEX
 
             foreach (TVoiceMsg msg in voiceMsgs)
             {
-                if (msg.prefix_file == "")
+                if (string.IsNullOrEmpty(msg.prefix_file))
                 {
                     // 255 in prefix_id means the message has no prefix.
                     msg.prefix_id = (Byte)255;
