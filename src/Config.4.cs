@@ -5,16 +5,13 @@ namespace SELVOMEX
     using System.Data;
     using System.Drawing;
     using System.Drawing.Printing;
-    using Fonts;
     using System.IO;
     using System.Linq;
     using System.Net.Sockets;
     using System.Text;
     using System.Windows.Forms;
     using ZedGraph;
-    using PenaltySheets;
     using FM_Scrutiny;
-    using LibUsbDotNet.DeviceNotify;
     using LibUsbDotNet;
     using LibUsbDotNet.Main;
     using System.Media;
@@ -446,10 +443,10 @@ namespace SELVOMEX
                                     if ((vdata[pos] == 0xda) && ((vdata[pos + 1] == 2) || (vdata[pos + 1] == 4)))
                                     {
                                         int recLength = vdata[pos + 4] + (vdata[pos + 3] * 0x100);
-                                        // A record that runs to or past the end of this chunk
-                                        // stops the scan. It is not split across packets, and the
+                                        // A record that runs past the end of this chunk stops
+                                        // the scan. It is not split across packets, and the
                                         // remaining bytes are dropped.
-                                        if ((pos + recLength) >= vdata.Count)
+                                        if ((pos + recLength) > vdata.Count)
                                         {
                                             break;
                                         }
@@ -486,7 +483,7 @@ namespace SELVOMEX
                                         pos++;
                                     }
                                 }
-                                Label recWritedLabel = this.RecWritedLabel;
+                                System.Windows.Forms.Label recWritedLabel = this.RecWritedLabel;
                                 int recWrited = Convert.ToInt32(this.RecWritedLabel.Text) + cntr;
                                 recWritedLabel.Text = recWrited.ToString();
                                 this.bbToRead -= cntr;
@@ -872,7 +869,7 @@ namespace SELVOMEX
                                     {
                                         this.parseLogRec(recordData);
                                     }
-                                    Label eramRecReaded = this.EramRecReaded;
+                                    System.Windows.Forms.Label eramRecReaded = this.EramRecReaded;
                                     int eramReaded = Convert.ToInt32(this.EramRecReaded.Text) + 1;
                                     eramRecReaded.Text = eramReaded.ToString();
                                     this.last_eram_index++;

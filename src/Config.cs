@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Data.OleDb;
 using System.Data;
-using XF.Interop.XFnet;
 using XPTable.Models;
 using ZedGraph;
 using System.ComponentModel;
@@ -17,7 +16,6 @@ using System.Drawing.Imaging;
 using System.Xml.Serialization;
 using XF;
 using NAudio.Mixer;
-using Util;
 using NAudio.Wave;
 
 namespace SELVOMEX
@@ -721,6 +719,10 @@ namespace SELVOMEX
             // NumericUpDown.Value throws ArgumentOutOfRangeException if printer_resolution is
             // outside the control's Minimum to Maximum range.
             printerResolutionNUD.Value = MainForm.printer_resolution;
+            if (MainForm.history_service != "")
+                history_service = MainForm.history_service;
+            if (MainForm.history_service_new != "")
+                history_service_new = MainForm.history_service_new;
         }
     }
 }

@@ -97,6 +97,18 @@ namespace XPTable.Models
             grid.Invalidate();
         }
 
+        internal void SelectCell(int row, int column)
+        {
+            grid.ClearSelection();
+            grid.Rows[row].Cells[column].Selected = true;
+        }
+
+        // Makes the cell the grid's current cell, which the grid scrolls into view.
+        public void EnsureVisible(int row, int column)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+        }
+
         private Cell CellAt(int row, int column)
         {
             if (tableModel == null || row < 0 || column < 0)

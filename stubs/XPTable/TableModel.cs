@@ -12,14 +12,33 @@ namespace XPTable.Models
         public TableModel()
         {
             Rows = new RowCollection(this);
+            Selections = new Selection(this);
         }
 
         public RowCollection Rows { get; private set; }
+
+        public Selection Selections { get; private set; }
 
         internal void Changed()
         {
             if (table != null)
                 table.RowsChanged();
+        }
+    }
+
+    public class Selection
+    {
+        private readonly TableModel owner;
+
+        internal Selection(TableModel owner)
+        {
+            this.owner = owner;
+        }
+
+        public void SelectCell(int row, int column)
+        {
+            if (owner.table != null)
+                owner.table.SelectCell(row, column);
         }
     }
 
