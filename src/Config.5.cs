@@ -103,11 +103,11 @@ namespace SELVOMEX
                     // Bytes 4–7 are an unsigned little-endian 32-bit value, scaled so that
                     // 0xFFFFFFFF maps to 90. For example, 0x80000000 gives about 45.0.
                     double iglat = (uint)(packet[4] + packet[5] * 256 + packet[6] * 256 * 256 + packet[7] * 256 * 256 * 256);
-                    iglat = iglat * 90.0000d / 0xffffffffu * lon_mutliplier;
+                    iglat = iglat * 90.0000d / 0xffffffffu * lat_multiplier;
 
                     // Bytes 8–11 use the same scaling to a full range of 180.
                     double iglon = (uint)(packet[8] + packet[9] * 256 + packet[10] * 256 * 256 + packet[11] * 256 * 256 * 256);
-                    iglon = iglon * 180.0000d / 0xffffffffu * lat_multiplier;
+                    iglon = iglon * 180.0000d / 0xffffffffu * lon_mutliplier;
 
                     // Speed is little-endian in hundredths. For example, 0x04D2 = 1234 gives
                     // 12.34. The direction field is an unscaled little-endian 16-bit value.
@@ -991,9 +991,9 @@ namespace SELVOMEX
 
             }
 
-            LineItem lx = pane.AddCurve("X", xlist, Color.Red, SymbolType.Empty);
-            LineItem ly = pane.AddCurve("Y", ylist, Color.Blue, SymbolType.Empty);
-            LineItem lz = pane.AddCurve("Z", zlist, Color.Green, SymbolType.Empty);
+            LineItem lx = pane.AddCurve("X", xlist, Color.Red, SymbolType.None);
+            LineItem ly = pane.AddCurve("Y", ylist, Color.Blue, SymbolType.None);
+            LineItem lz = pane.AddCurve("Z", zlist, Color.Green, SymbolType.None);
             ProfileGridView.DataSource = dt;
             ProfileGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             ProfileGridView.RowHeadersVisible = false;

@@ -572,6 +572,8 @@ namespace SELVOMEX
                 connection = _connection;
                 isConnect = true;
                 connection.OnClose += new XF.CloseDelegate(connection_OnClose);
+                // The records go out block by block from here; each finished write sends the next (server_block_sent).
+                BeginInvoke(new MethodInvoker(send_next_packet_to_server));
 
             }
             catch
@@ -631,6 +633,7 @@ namespace SELVOMEX
                 }
                 connection.WriteAsync(ls.ToArray(), delegate(int bytes, object state)
                                                         {
+                                                            BeginInvoke(new MethodInvoker(server_block_sent));
                                                         },
                                                       delegate(int bytes, object state)
                                                         {
@@ -720,6 +723,21 @@ namespace SELVOMEX
             lb.Add((Convert.ToByte(0x00)));
             lb.Add((Convert.ToByte(0x00)));
             MainForm.SendUserCommand(lb);
+        }
+
+        void ignOnBtn_Click(object sender, EventArgs e)
+        {
+            ign_on_cmd();
+        }
+
+        void ignOffBtn_Click(object sender, EventArgs e)
+        {
+            ign_off_cmd();
+        }
+
+        void button7_Click(object sender, EventArgs e)
+        {
+            generate_eram_cmd((int)ERAMRecCount.Value);
         }
 
         void sleepTestTimer_Tick(object sender, EventArgs e)

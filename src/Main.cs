@@ -37,6 +37,9 @@ namespace SELVOMEX
         public DateTime connectionDeviceTime = DateTime.MinValue;
         public string printer_name = "";
         public decimal printer_resolution = 300;
+        // Test-history service addresses from selvomex.cfg; empty keeps the Config form's own.
+        public string history_service = "";
+        public string history_service_new = "";
 
         private YourPort SerialPort = null;
         public class YourPort : SerialPort
@@ -697,6 +700,8 @@ namespace SELVOMEX
             configFile.WriteLine("udpport=" + TCPPort.Value.ToString());
             configFile.WriteLine("printer_name=" + printer_name);
             configFile.WriteLine("printer_resolution=" + printer_resolution.ToString());
+            configFile.WriteLine("history_service=" + history_service);
+            configFile.WriteLine("history_service_new=" + history_service_new);
             configFile.Close();
         }
 
@@ -817,6 +822,14 @@ namespace SELVOMEX
                     if (s.IndexOf("printer_resolution") != -1)
                     {
                         printer_resolution = Convert.ToDecimal(columns[1]);
+                    }
+                    if (s.IndexOf("history_service=") != -1)
+                    {
+                        history_service = columns[1];
+                    }
+                    if (s.IndexOf("history_service_new") != -1)
+                    {
+                        history_service_new = columns[1];
                     }
                 }
 
