@@ -48,11 +48,13 @@ namespace SELVOMEX
         /// Shows a terminal's test history: one node per attempt ("test" element with time, imei,
         /// code, location, dev_type, hw), marked norm or alarm, with one child per test (name,
         /// result; exactly "Failure" is a failure). The code, type and hardware boxes (and the
-        /// IMEI box) take the last attempt's values.
+        /// IMEI box) take the last attempt's values; the callers empty the box of the other key.
         /// </summary>
         private void ShowTestHistory(string method)
         {
             TestsTreeView.Nodes.Clear();
+            DevTypeTextBox.Text = "";
+            HWVerTextBox.Text = "";
             try
             {
                 XmlNodeList list = HistoryRequest(method).GetElementsByTagName("test");
@@ -91,6 +93,7 @@ namespace SELVOMEX
         private void GetResByIMEI()
         {
             imeiTextBox.Text = imeiTextBox.Text.TrimEnd('\0', '\xff');
+            PCodeTextBox.Text = "";
             ShowTestHistory("GetTestsByIMEI?imei=" + Uri.EscapeDataString(imeiTextBox.Text));
         }
 
@@ -101,7 +104,9 @@ namespace SELVOMEX
 
         private void GetTestByCodeButton_Click(object sender, EventArgs e)
         {
-            ShowTestHistory("GetTestsByCode?code=" + Uri.EscapeDataString(PCodeTextBox.Text));
+            string code = PCodeTextBox.Text;
+            imeiTextBox.Text = "";
+            ShowTestHistory("GetTestsByCode?code=" + Uri.EscapeDataString(code));
         }
 
         /// <summary>
