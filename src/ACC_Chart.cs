@@ -259,19 +259,24 @@ namespace SELVOMEX
         private void OPENcsv_Click(object sender, EventArgs e)
         {
             if (txtOpenFileDialog.ShowDialog() == DialogResult.OK)
+                readCsv(txtOpenFileDialog.FileName);
+        }
+
+        private void readCsv(string fileName)
+        {
             {
-                System.IO.StreamReader inputFile = new System.IO.StreamReader(txtOpenFileDialog.FileName);
+                System.IO.StreamReader inputFile = new System.IO.StreamReader(fileName);
                 string txtLine;
                 while ((txtLine = inputFile.ReadLine()) != null)
                 {
                     string[] sdata = txtLine.Split(';');
-                    // Rows with 11 fields fill all series. Rows with 6 fields fill only t, x, y, z
-                    // and s. Any other field count is skipped.
+                    // Rows with 11 fields, or the 10 that Main writes to xyz.csv with this window open, fill all
+                    // series. Rows with 6 fields fill only t, x, y, z and s. Any other field count is skipped.
                     if (sdata.Length < 5)
                     {
                         continue;
                     }
-                    else if (sdata.Length == 11)
+                    else if (sdata.Length == 11 || sdata.Length == 10)
                     {
                         // Convert parses with the current culture's date and number formats.
                         t.Add(System.Convert.ToDateTime(sdata[0]));

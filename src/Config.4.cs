@@ -406,10 +406,7 @@ namespace SELVOMEX
                             {
                                 if (lineBytes != 0)
                                 {
-                                    // The address uses totalBytes - 16 even though the line is
-                                    // shorter, so for a partial line it comes out below the line's
-                                    // real start.
-                                    this.memRWListBox.Items.Add((this.memReadAddr + (totalBytes - 0x10)).ToString("x8") + " " + hexLine);
+                                    this.memRWListBox.Items.Add((this.memReadAddr + (totalBytes - lineBytes)).ToString("x8") + " " + hexLine);
                                     asciiLine = "";
                                     hexLine = "";
                                     lineBytes = 0;
@@ -435,7 +432,9 @@ namespace SELVOMEX
                                 vdata = packet.GetRange(index + 1, dataLength - 1);
                                 int pos = 0;
                                 int cntr = 0;
-                                while (pos < vdata.Count)
+                                // A header cut off at the chunk end is dropped like a record
+                                // that runs past it.
+                                while (pos + 4 < vdata.Count)
                                 {
                                     // A record starts with 0xDA followed by type 2 or 4. Its
                                     // length is big-endian at offsets 3 and 4, and that length
@@ -460,14 +459,14 @@ namespace SELVOMEX
                                         pos += recLength;
                                         cntr++;
                                         Terminal_Paket packet_terminal;
-                                        // The timestamp is shown even when parsing fails, so a bad
-                                        // record still gets a line in the list after the error.
+                                        // One line per record, the error in place of the time, so
+                                        // list rows stay bbdata indexes (RecBBListBox_SelectedIndexChanged).
                                         bool parsed = Parser.Razbor(bdata.ToArray(), out packet_terminal);
                                         if (!parsed)
                                         {
                                             this.RecBBListBox.Items.Add("Ошибка разбора");
                                         }
-                                        this.RecBBListBox.Items.Add(packet_terminal.Time.ToLocalTime().ToString());
+                                        else this.RecBBListBox.Items.Add(packet_terminal.Time.ToLocalTime().ToString());
                                         BBPacket item = new BBPacket();
                                         // Each stored record keeps the block it came from and a
                                         // running record number, so records can be grouped by

@@ -327,9 +327,9 @@ namespace SELVOMEX
                     memReadAddr = Convert.ToInt64(MemAddressText.Text, 16);
                     // MemReadCount is the zero-based index of the last 128-byte block. For
                     // example, 256 bytes gives 1 (two blocks) and 300 bytes gives 2 (three
-                    // blocks). Convert.ToInt32 rounds half to even, so 192 bytes: 1.5 rounds to 2,
-                    // minus 1 gives 1, plus 1 for the remainder gives 2.
-                    MemReadCount = Convert.ToInt32(CountNum.Value / 128m) - 1;
+                    // blocks). The division is truncated, so 192 bytes: 1 minus 1 gives 0, plus 1
+                    // for the remainder gives 1.
+                    MemReadCount = (int)(CountNum.Value / 128m) - 1;
                    if (CountNum.Value % 128m != 0) this.MemReadCount++;
                     MemReadBytes = (int)CountNum.Value;
 
@@ -898,9 +898,8 @@ namespace SELVOMEX
             int y_num = 0;
             int z_num = 0;
 
-            xm.Clear();
-            ym.Clear();
-            zm.Clear();
+            // Own lists: the fields xm, ym and zm hold the ASI tab's samples not yet charted.
+            List<double> xm = new List<double>(), ym = new List<double>(), zm = new List<double>();
 
             List<double> x_cfc = new List<double>();
             List<double> y_cfc = new List<double>();
@@ -932,11 +931,11 @@ namespace SELVOMEX
                     DateTime t = Convert.ToDateTime(dt.Rows[i]["Time"]);
                     XDate x1 = new XDate(t);
 
-                    // Swaps '.' for ',' before parsing. Values only parse correctly under a
-                    // culture that uses a comma as the decimal separator.
-                    double x = Convert.ToDouble(dt.Rows[i]["X"].ToString().Replace('.', ','));
-                    double y = Convert.ToDouble(dt.Rows[i]["Y"].ToString().Replace('.', ','));
-                    double z = Convert.ToDouble(dt.Rows[i]["Z"].ToString().Replace('.', ','));
+                    // A read profile holds doubles, a profile opened from XML may hold text,
+                    // which DataSet XML writes with '.' in every culture.
+                    double x = Convert.ToDouble(dt.Rows[i]["X"], System.Globalization.CultureInfo.InvariantCulture);
+                    double y = Convert.ToDouble(dt.Rows[i]["Y"], System.Globalization.CultureInfo.InvariantCulture);
+                    double z = Convert.ToDouble(dt.Rows[i]["Z"], System.Globalization.CultureInfo.InvariantCulture);
 
                     xlist.Add(x1, x);
                     ylist.Add(x1, y);
@@ -994,6 +993,8 @@ namespace SELVOMEX
             LineItem lx = pane.AddCurve("X", xlist, Color.Red, SymbolType.None);
             LineItem ly = pane.AddCurve("Y", ylist, Color.Blue, SymbolType.None);
             LineItem lz = pane.AddCurve("Z", zlist, Color.Green, SymbolType.None);
+            // Mono's grid cannot rebind while it sizes columns to their cells.
+            ProfileGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             ProfileGridView.DataSource = dt;
             ProfileGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             ProfileGridView.RowHeadersVisible = false;

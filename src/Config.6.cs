@@ -209,7 +209,7 @@ namespace SELVOMEX
                 memReadAddr = Convert.ToInt64(MemAddressText.Text, 16);
                 // One progress step per 128-byte block, counted from zero. For 256 bytes: 256/128
                 // - 1 = 1, no remainder, so the bar runs 0..1 over two blocks.
-                MemReadCount = Convert.ToInt32(CountNum.Value / 128) - 1;
+                MemReadCount = (int)(CountNum.Value / 128) - 1;
                 // A partial final block adds one more step. For 300 bytes: 2 - 1 = 1, plus 1 = 2,
                 // so three blocks.
                 if ((CountNum.Value % 128) != 0) MemReadCount++;

@@ -140,11 +140,15 @@ namespace SELVOMEX
             }
             if (FWareOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
+            upload_fware(FWareOpenFileDialog.FileName);
+        }
 
-            FWare_file = File.ReadAllBytes(FWareOpenFileDialog.FileName);
+        void upload_fware(string file)
+        {
+            FWare_file = File.ReadAllBytes(file);
             FWare_pointer = 0;
             is_VM_Load = false;
-            FWareListBox.Items.Add("file name - " + FWareOpenFileDialog.FileName + " size - " + FWare_file.Length.ToString());
+            FWareListBox.Items.Add("file name - " + file + " size - " + FWare_file.Length.ToString());
             send_next_fware_block();
         }
 
@@ -153,11 +157,16 @@ namespace SELVOMEX
             // The voice page's own dialog; XMLOpenFileDialog belongs to the profile page's XMLOpenBtn.
             if (openWavFileDialog.ShowDialog() != DialogResult.OK)
                 return;
+            load_vm(openWavFileDialog.FileName);
+        }
 
-            string res = VM.loadXML(openWavFileDialog.FileName);
+        void load_vm(string file)
+        {
+            string res = VM.loadXML(file);
             is_VM_Load = (res == "");
+            // voiceMsgs ends with the end record, which is no message.
             if (is_VM_Load)
-                label79.Text = "Сообщений - " + VM.voiceMsgs.Count.ToString() + " размер - " + VM.bytes.Count.ToString();
+                label79.Text = "Сообщений - " + (VM.voiceMsgs.Count - 1).ToString() + " размер - " + VM.bytes.Count.ToString();
             else
                 label79.Text = res;
         }
@@ -345,9 +354,13 @@ namespace SELVOMEX
             }
             if (txtOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
+            run_at_script(txtOpenFileDialog.FileNames);
+        }
 
+        void run_at_script(string[] files)
+        {
             ATCMD_Script.Clear();
-            foreach (string f in txtOpenFileDialog.FileNames)
+            foreach (string f in files)
                 ATCMD_Script.AddRange(File.ReadAllLines(f));
             ATCMD_Script_index = 0;
             ATCMD_Script_Timer.Start();

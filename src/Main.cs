@@ -96,6 +96,7 @@ namespace SELVOMEX
         ACC_Chart accChart = null;
 
         int msg_index = 0;
+        int history_index = 0;
         List<string> msgid_list = new List<string>();
         List<string> sigid_list = new List<string>();
 
@@ -1088,6 +1089,8 @@ namespace SELVOMEX
                     UpdateTableCheckBox.Checked = true;
                     request_debug_state();
                 }
+                else
+                    return;
             }
             DebugLineAdd("", "TERMINAL "+ComPortSelector.Text+" CONNECTED", "", System.Drawing.Color.Black, System.Drawing.Color.FromArgb(0, 255, 0), DateTime.Now, "", "");
         }
@@ -1389,7 +1392,7 @@ namespace SELVOMEX
                 } else
                     arg = packet[11].ToString("x2") + packet[10].ToString("x2") + packet[9].ToString("x2") + packet[8].ToString("x2");
 
-                if (length > 7)
+                if (length > 9)
                     arg = arg + " : " + packet[12].ToString("x2") + packet[13].ToString("x2") + packet[14].ToString("x2") + packet[15].ToString("x2");
 
                 DebugLineAdd(prefix, com, sig + " : " + arg, System.Drawing.Color.Black, color, time, "", sig);
@@ -1446,8 +1449,8 @@ namespace SELVOMEX
                     data += val.ToString();
                 }
                 else
-                    for (int i = 0; i < (length - 5); i++)
-                        data = data + packet[i + 8].ToString("x2") + " ";
+                    for (int i = 0; i < packet_len; i++)
+                        data = data + packet[i + offset].ToString("x2") + " ";
                 DebugLineAdd(prefix, type, data, System.Drawing.Color.Black, color, time, "", "");
                 return;
             }
@@ -2352,8 +2355,9 @@ namespace SELVOMEX
             {
                 string tst = type.Substring(0, 4);
                 if (tst.IndexOf("ST ") != -1)
-                {
                     backColor = System.Drawing.Color.Orange;
+                if ((tst.IndexOf("ST ") != -1) && (ConfigForm != null))
+                {
                     if (type.IndexOf("ST WORK") != -1)
                     {
                         ConfigForm.tstProgressLabel.Text = "Тест выполняется...";
@@ -2697,7 +2701,12 @@ namespace SELVOMEX
                         DebugTableModel.Rows[0].Cells.Add(new XPTable.Models.Cell(DebugRows[msg_index].type));
                         DebugTableModel.Rows[0].Cells.Add(new XPTable.Models.Cell(DebugRows[msg_index].msg));
                     }
+                }
+                // Each row goes to the history file once, whatever the filter; a filter change replays the rows
+                if (msg_index == history_index)
+                {
                     AddToHistory(DebugRows[msg_index].datetime, DebugRows[msg_index].task, DebugRows[msg_index].type, DebugRows[msg_index].msg);
+                    history_index++;
                 }
                 msg_index++;
                 if (DebugTableModel.Rows.Count > max_row_count)
@@ -2709,6 +2718,7 @@ namespace SELVOMEX
             {
                 DebugRows.Clear();
                 msg_index = 0;
+                history_index = 0;
             }
             UpdateErrorCounters();
         }
@@ -2718,6 +2728,7 @@ namespace SELVOMEX
             DebugTableModel.Rows.Clear();
             DebugRows.Clear();
             msg_index = 0;
+            history_index = 0;
 
             AllPacketsCount = 0;
             AllBytesCount = 0;
@@ -3131,14 +3142,19 @@ namespace SELVOMEX
         {
             if (txtOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            StreamReader f = new StreamReader(txtOpenFileDialog.FileName);
+            readTxtLog(txtOpenFileDialog.FileName);
+        }
+
+        private void readTxtLog(string fileName)
+        {
+            StreamReader f = new StreamReader(fileName);
             string line;
             while ((line = f.ReadLine()) != null)
             {
                 string[] comp = line.Split(' ');
-                DateTime dt = Convert.ToDateTime(comp[0] + " " + comp[1]);
                 if (comp.Length != 3)
                     continue;
+                DateTime dt = Convert.ToDateTime(comp[0] + " " + comp[1]);
                 List<byte> package = new List<byte>();
                 for (int i = 0; i < comp[2].Length / 2; i++)
                 {
@@ -3160,13 +3176,17 @@ namespace SELVOMEX
                 return;
             if (txtOpenFileDialog.FileNames.Length <= 0)
                 return;
+            readBinLogs(txtOpenFileDialog.FileNames);
+        }
 
-            for (int i = 0; i < txtOpenFileDialog.FileNames.Length; i++)
+        private void readBinLogs(string[] fileNames)
+        {
+            for (int i = 0; i < fileNames.Length; i++)
             {
-                StreamReader bin_file = new StreamReader(txtOpenFileDialog.FileNames[i]);
+                StreamReader bin_file = new StreamReader(fileNames[i]);
                 string line;
                 int line_counter = 1;
-                int file_lines = File.ReadAllLines(txtOpenFileDialog.FileNames[i]).Length;
+                int file_lines = File.ReadAllLines(fileNames[i]).Length;
                 while ((line = bin_file.ReadLine()) != null)
                 {
                     for (int j = 0; j < line.Length / 2; j++)
@@ -3180,7 +3200,7 @@ namespace SELVOMEX
                         { }
                     }
                     if ((line_counter % 10) == 0)
-                        binOpenProgressLbl.Text = Path.GetFileNameWithoutExtension(txtOpenFileDialog.FileNames[i]) + "-" + line_counter + "/" + file_lines;
+                        binOpenProgressLbl.Text = Path.GetFileNameWithoutExtension(fileNames[i]) + "-" + line_counter + "/" + file_lines;
                     line_counter++;
                     Application.DoEvents();
                 }
