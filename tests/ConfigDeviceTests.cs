@@ -12,26 +12,6 @@ using Xunit;
 // voice messages, microphone/speaker, sleep test and raw hex, against the terminal stand-in over USB.
 public class ConfigDeviceTests
 {
-    /// <summary>Starts the program, connects to the stand-in over USB and opens the tools window at a page.</summary>
-    static Config Open(out Main main, int page = 0)
-    {
-        var m = main = UI.OpenMain();
-        UI.Until(() => UI.Get<ComboBox>(m, "ComPortSelector").Items.Count > 0);
-        UI.Click(main, "ConnectButton");
-        Assert.True(UI.Until(() => m.GetIsConnected()));
-        UI.Click(main, "ConfigButton");
-        var cfg = UI.Get<Config>(main, "ConfigForm");
-        UI.Get<TabControl>(cfg, "tabControl1").SelectedIndex = page;    // a button clicks only when shown
-        UI.Wait(100);
-        return cfg;
-    }
-
-    static void Close(Config cfg, Main main)
-    {
-        UI.Close(cfg);
-        UI.Close(main);
-    }
-
     static Row Row(Config cfg, int id)
     {
         return UI.Get<TableModel>(cfg, "ConfigTableModel").Rows[(int)UI.Call(cfg, "GetIndexVarByID", id)];
@@ -68,8 +48,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             // id: s, b, w, l and a two-byte id
             var values = new Dictionary<int, string> { { 1, "1.2.3" }, { 2, "7" }, { 3, "65535" }, { 5, "305419896" }, { 71, "8080" } };
             foreach (var v in values) { Row(cfg, v.Key).Cells[1].Text = v.Value; CellClick(cfg, v.Key, 3); }
@@ -87,7 +68,7 @@ public class ConfigDeviceTests
             Assert.Equal((int)UI.Call(cfg, "GetIndexVarByID", 4), grid.CurrentCell.RowIndex);
             UI.Click(cfg, "FindParamBtn");
             Assert.Equal((int)UI.Call(cfg, "GetIndexVarByID", 70), grid.CurrentCell.RowIndex);
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -96,8 +77,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             var replies = UI.Get<Label>(cfg, "log_packets_cnt");    // bytes of 0x105 replies, 8 each
             UI.Get<ComboBox>(cfg, "atCmdCB").Text = "AT+CSQ";
             UI.Click(cfg, "AT_CMD_BTN");
@@ -117,7 +99,7 @@ public class ConfigDeviceTests
             Assert.True(timer.Enabled);
             UI.Get<CheckBox>(cfg, "ATCMD_Script_cycle_cb").Checked = false;
             Assert.True(UI.Until(() => !timer.Enabled, 2000));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -126,8 +108,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main, 5);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             var packets = List(cfg, "listBox2");
             UI.Click(cfg, "RequestStateBtn");
             Assert.True(UI.Until(() => packets.Items.Count == 1));
@@ -150,7 +133,7 @@ public class ConfigDeviceTests
 
             UI.Click(cfg, "PacketCopyBtn");
             Assert.Equal(n, Clipboard.GetText().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -159,8 +142,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main, 7);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             string fw = Path.Combine(Temp(), "fw.bin");
             File.WriteAllBytes(fw, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
             var log = List(cfg, "FWareListBox");
@@ -170,7 +154,7 @@ public class ConfigDeviceTests
                 log.Items.Cast<string>().Where(s => s.StartsWith("Результат")));
             UI.Click(cfg, "FormatFWareBtn");
             Assert.True(UI.Until(() => log.Items.Contains("Erase result - 00")));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -179,8 +163,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main, 8);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             string d = Temp();
             foreach (string f in new[] { "pre.wav", "a.wav", "b.wav" })
                 using (var w = new WaveFileWriter(Path.Combine(d, f), new WaveFormat(8000, 16, 1)))
@@ -203,7 +188,7 @@ public class ConfigDeviceTests
             Assert.Equal(9, log.Items.Cast<string>().Count(s => s.StartsWith("Результат записи") && s.EndsWith(" - 00")));
             UI.Click(cfg, "FormatFlashBtn");
             Assert.True(UI.Until(() => log.Items.Contains("Erase result - 00")));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -212,8 +197,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             UI.Click(cfg, "getMIKSPK");
             Assert.True(UI.Until(() => cfg.micCtrl.Value == 5 && cfg.SPKCtrl.Value == 3 && cfg.micPreAmplifierCB.Checked));
             cfg.micCtrl.Value = 9;
@@ -226,7 +212,7 @@ public class ConfigDeviceTests
             cfg.micPreAmplifierCB.Checked = true;
             UI.Click(cfg, "getMIKSPK");
             Assert.True(UI.Until(() => cfg.micCtrl.Value == 9 && cfg.SPKCtrl.Value == 12 && !cfg.micPreAmplifierCB.Checked));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -235,8 +221,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             UI.Click(cfg, "ignOffBtn");
             Assert.Equal("0", Read(cfg, 255));
             UI.Click(cfg, "ignOnBtn");
@@ -255,7 +242,7 @@ public class ConfigDeviceTests
             UI.Click(cfg, "sleep_test_btn");
             UI.Wait(1500);
             Assert.Equal("1", Read(cfg, 255));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -264,8 +251,9 @@ public class ConfigDeviceTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             var hex = UI.Get<TextBox>(cfg, "PacketToSendTB");
             hex.Text = "7E 01 00 07 85 78 56 34 12 55";    // write 0x12345678 to parameter 5
             UI.Click(cfg, "SendHexDataBtn");
@@ -273,7 +261,7 @@ public class ConfigDeviceTests
             hex.Text = "7E 01 00 03 05 2A";                // read parameter 5
             UI.Click(cfg, "SendHexDataBtn");
             Assert.True(UI.Until(() => Row(cfg, 5).Cells[1].Text == "305419896"));
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -290,8 +278,7 @@ public class ConfigDeviceTests
     public void Replies_DecodeByTypeAndReportErrorResults()
     {
         var main = UI.OpenMain();       // not connected: requests go nowhere
-        UI.Click(main, "ConfigButton");
-        var cfg = UI.Get<Config>(main, "ConfigForm");
+        var cfg = UI.OpenConfig(main);
 
         // "s" ends at its terminator (kept), a short id may come in the two-byte form, a write ack keeps the value
         cfg.ProcessUserData(Reply(0x01, (byte)'a', (byte)'b', 0xFF, (byte)'z'));
@@ -316,6 +303,6 @@ public class ConfigDeviceTests
         cfg.ProcessUserData(Reply(0x41, 0x0B, 0xDA, 0x02, 0x00));
         Assert.Single(List(cfg, "listBox2").Items);
         Assert.Equal("", UI.Get<TextBox>(cfg, "IMEI_TextBox").Text);
-        Close(cfg, main);
+        UI.Close(cfg, main);
     }
 }

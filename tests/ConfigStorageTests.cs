@@ -24,34 +24,16 @@ public class ConfigStorageTests
         {
             if (connect) term = new TerminalProcess("usb");
             Main = UI.OpenMain();
-            UI.Get<CheckBox>(Main, "StartTCPcheckBox").Checked = false;
-            if (connect)
-            {
-                UI.Click(Main, "UpdatePortList");
-                UI.Get<ComboBox>(Main, "ComPortSelector").SelectedIndex = 0;
-                UI.Click(Main, "ConnectButton");
-                Assert.True(Main.GetIsConnected());
-            }
-            UI.Click(Main, "ConfigButton");
-            Cfg = UI.Get<Config>(Main, "ConfigForm");
-            UI.Until(() => Cfg.Visible);
+            if (connect) UI.ConnectUsb(Main);
+            Cfg = UI.OpenConfig(Main);
         }
 
         public ListBox List(string name) { return UI.Get<ListBox>(Cfg, name); }
-        public string[] Lines(string name) { return List(name).Items.Cast<object>().Select(o => o.ToString()).ToArray(); }
+        public string[] Lines(string name) { return UI.Lines(Cfg, name).ToArray(); }
         public string Text(string name) { return UI.Get<Control>(Cfg, name).Text; }
         public void Value(string name, decimal v) { UI.Get<NumericUpDown>(Cfg, name).Value = v; }
         public void Check(string name, bool v) { UI.Get<CheckBox>(Cfg, name).Checked = v; }
-        /// <summary>Shows the button's page, as a user does before clicking it. Without pumping, no reply is
-        /// handled before the next click.</summary>
-        public void Click(string name, bool pump = true)
-        {
-            Control c = UI.Get<Control>(Cfg, name);
-            while (c != null && !(c is TabPage)) c = c.Parent;
-            if (c != null) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
-            UI.Get<Button>(Cfg, name).PerformClick();
-            if (pump) Application.DoEvents();
-        }
+        public void Click(string name, bool pump = true) { UI.Click(Cfg, name, pump); }
         public void Menu(string name) { UI.Get<ToolStripMenuItem>(Cfg, name).PerformClick(); Application.DoEvents(); }
 
         /// <summary>Clicks and waits until the list holds a line containing the text.</summary>
@@ -82,8 +64,7 @@ public class ConfigStorageTests
 
         public void Dispose()
         {
-            UI.Close(Cfg);
-            UI.Close(Main);
+            UI.Close(Cfg, Main);
             if (term != null) term.Dispose();
         }
     }

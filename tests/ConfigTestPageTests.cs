@@ -18,34 +18,6 @@ public class ConfigTestPageTests
 {
     const string Imei = "860000000000011";   // the terminal stand-in's default IMEI
 
-    static Config Open(out Main main, bool connect = true)
-    {
-        var m = main = UI.OpenMain();
-        if (connect)
-        {
-            UI.Until(() => UI.Get<ComboBox>(m, "ComPortSelector").Items.Count > 0);
-            UI.Click(main, "ConnectButton");
-            Assert.True(UI.Until(() => m.GetIsConnected()));
-        }
-        UI.Click(main, "ConfigButton");
-        return UI.Get<Config>(main, "ConfigForm");
-    }
-
-    /// <summary>Shows the button's page and clicks it, as a user does (a hidden button does not click).</summary>
-    static void Click(Config cfg, string button)
-    {
-        Control c = UI.Get<Control>(cfg, button);
-        while (!(c is TabPage)) c = c.Parent;
-        ((TabControl)c.Parent).SelectedTab = (TabPage)c;
-        UI.Click(cfg, button);
-    }
-
-    static void Close(Config cfg, Main main)
-    {
-        UI.Close(cfg);
-        UI.Close(main);
-    }
-
     static string Test(string time, string imei, string code, params string[] failed)
     {
         return "<test time=\"" + time + "\" imei=\"" + imei + "\" code=\"" + code + "\" location=\"stand2\" dev_type=\"FORT-111\" hw=\"2.1\">" +
@@ -102,11 +74,12 @@ public class ConfigTestPageTests
     {
         using (new TerminalProcess("usb", 0, TerminalProcess.Script("0 set mic 0")))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             cfg.seltest_cycling_CB.Checked = true;
             cfg.selfTestsCount.Value = 1;
-            Click(cfg, "startSelfTestBtn");
+            UI.Click(cfg, "startSelfTestBtn");
             Assert.Equal("Остановить", cfg.startSelfTestBtn.Text);
             Assert.True(UI.Until(() => cfg.selfTest_failure_cnt.Text == "1"));
             UI.Get<Timer>(cfg, "selfTestCycleTimer").Interval = 300;   // the page's period is in minutes
@@ -119,22 +92,22 @@ public class ConfigTestPageTests
             Assert.Equal("Ошибка", cfg.selfTestMic.Text);
             Assert.Equal("Норма", cfg.selfTestSpk.Text);
             Assert.Equal("Норма", cfg.selfTestGSMAnt.Text);
-            string[] log = cfg.SelfTestLog.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            var log = UI.Lines(cfg, "SelfTestLog");
             Assert.Equal(2, log.Count(l => l.StartsWith("Запуск самотестирования")));
             Assert.Single(log, l => l.StartsWith("Ожидание запуска следующего цикла"));
             Assert.Equal(2, log.Count(l => l.StartsWith("Подключение микрофона") && l.EndsWith("Ошибка")));
 
-            Click(cfg, "selfTest_cnt_clear");
+            UI.Click(cfg, "selfTest_cnt_clear");
             Assert.Equal("0", cfg.selfTest_failure_cnt.Text);
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
     [Fact]
     public void SelfTestResult_EachTokenFailsItsOwnLabel()
     {
-        Main main;
-        var cfg = Open(out main, false);
+        var main = UI.OpenMain();
+        var cfg = UI.OpenConfig(main);
         Label[] labels = { cfg.selfTestCRC, cfg.selfTestGSM, cfg.selfTestGSMAnt, cfg.selfTestGPS, cfg.selfTestGPSAnt, null, cfg.selfTestACC,
             cfg.selfTestBAT, cfg.selfTestFLASH, cfg.selfTestERAM, cfg.selfTestTrackRAM, cfg.selfTestProfileRAM, cfg.selfTestExtPower,
             cfg.selfTestERAbtn, cfg.selfTestMic, cfg.selfTestSpk };
@@ -168,14 +141,14 @@ public class ConfigTestPageTests
         result(acc);
         Assert.Equal("Ошибка", cfg.selfTestACC.Text);
         Assert.Equal("16", cfg.selfTest_failure_cnt.Text);
-        Close(cfg, main);
+        UI.Close(cfg, main);
     }
 
     [Fact]
     public void SelfTest_NoAnswerOrRefusalEndsTheRun()
     {
-        Main main;
-        var cfg = Open(out main, false);
+        var main = UI.OpenMain();
+        var cfg = UI.OpenConfig(main);
         cfg.selftestTimer.Interval = 200;
         UI.Call(cfg, "run_selftest");   // what the start button runs once connected; nothing answers here
         Assert.True(cfg.selftest_started);
@@ -188,7 +161,7 @@ public class ConfigTestPageTests
         UI.Call(main, "DebugLineAdd", "MASTER", "#SELF TEST REQ ERROR", "", Color.Black, Color.White, DateTime.Now, "", "");
         Assert.False(cfg.selftest_started);
         Assert.Equal("Ошибка запуска цикла самотестирования. Недоступно.", cfg.SelfTestLog.Items[cfg.SelfTestLog.Items.Count - 1]);
-        Close(cfg, main);
+        UI.Close(cfg, main);
     }
 
     [Fact]
@@ -197,12 +170,13 @@ public class ConfigTestPageTests
         using (var history = new History())
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            var cfg = Open(out main);
+            var main = UI.OpenMain();
+            UI.ConnectUsb(main);
+            var cfg = UI.OpenConfig(main);
             UI.Set(cfg, "history_service_new", history.Url);
             var tree = UI.Get<TreeView>(cfg, "TestsTreeView");
 
-            Click(cfg, "getIMEIbtn");
+            UI.Click(cfg, "getIMEIbtn");
             Assert.True(UI.Until(() => tree.Nodes.Count == 2));
             Assert.Equal(Imei, UI.Get<TextBox>(cfg, "imeiTextBox").Text);
             Assert.Equal("220300900077", UI.Get<TextBox>(cfg, "PCodeTextBox").Text);
@@ -212,23 +186,23 @@ public class ConfigTestPageTests
             Assert.Equal("GPS: Failure", tree.Nodes[0].Nodes[1].Text);
             Assert.Contains("GetTestsByIMEI?imei=" + Imei, history.Requests);
 
-            Click(cfg, "ReadTestResButton");
+            UI.Click(cfg, "ReadTestResButton");
             Assert.True(UI.Until(() => tree.Nodes.Count == 3));
             Assert.EndsWith("(0000FFFF)", tree.Nodes[0].Text);
             Assert.Equal(16, tree.Nodes[0].Nodes.Count);
             Assert.Equal("MIC - норма", tree.Nodes[0].Nodes[14].Text);
 
             UI.Get<TextBox>(cfg, "PCodeTextBox").Text = "220300900041";
-            Click(cfg, "GetTestByCodeButton");
+            UI.Click(cfg, "GetTestByCodeButton");
             Assert.Equal("861230045617002", UI.Get<TextBox>(cfg, "imeiTextBox").Text);
             Assert.Single(tree.Nodes.Cast<TreeNode>());
 
             // a code the service does not know
             UI.Get<TextBox>(cfg, "PCodeTextBox").Text = "1";
-            Click(cfg, "GetTestByCodeButton");
+            UI.Click(cfg, "GetTestByCodeButton");
             Assert.Equal("Тесты не найдены", tree.Nodes[0].Text);
             Assert.Equal("", UI.Get<TextBox>(cfg, "imeiTextBox").Text);
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -247,10 +221,10 @@ public class ConfigTestPageTests
         DateTime before = File.GetLastWriteTime(pdf);
         using (var history = new History())
         {
-            Main main;
-            var cfg = Open(out main, false);
+            var main = UI.OpenMain();
+            var cfg = UI.OpenConfig(main);
             UI.Set(cfg, "history_service_new", history.Url);
-            Click(cfg, "protocolButton");
+            UI.Click(cfg, "protocolButton");
             var form = Application.OpenForms.OfType<testProtocolForm>().Single();
             var types = UI.Get<ComboBox>(form, "devTypeComboBox");
             Assert.Equal(new object[] { "FORT-111", "FORT-111WIFI" }, types.Items.Cast<object>());
@@ -276,7 +250,7 @@ public class ConfigTestPageTests
             Assert.Equal(1, count("Возврат"));
             reader.Close();
             UI.Close(form);
-            Close(cfg, main);
+            UI.Close(cfg, main);
         }
     }
 
@@ -286,8 +260,8 @@ public class ConfigTestPageTests
         // The labels print through the system's printing (CUPS); the "PDF" queue writes each to $HOME/PDF.
         string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         Func<int> labels = () => Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Length : 0;
-        Main main;
-        var cfg = Open(out main, false);
+        var main = UI.OpenMain();
+        var cfg = UI.OpenConfig(main);
         UI.Get<TextBox>(cfg, "printerNameCB").Text = "PDF";
         UI.Get<NumericUpDown>(cfg, "printerResolutionNUD").Value = 203;
         Assert.Equal("PDF", main.printer_name);
@@ -295,18 +269,18 @@ public class ConfigTestPageTests
         UI.Get<TextBox>(cfg, "PCodeTextBox").Text = "220300900041";
         UI.Get<TextBox>(cfg, "imeiTextBox").Text = "861230045617002";
         int n = labels();
-        Click(cfg, "PrintBCButton");
+        UI.Click(cfg, "PrintBCButton");
         Assert.True(UI.Until(() => labels() == n + 1, 30000));
-        Click(cfg, "PrintBC2Btn");
+        UI.Click(cfg, "PrintBC2Btn");
         Assert.True(UI.Until(() => labels() == n + 3, 30000));
-        Close(cfg, main);
+        UI.Close(cfg, main);
     }
 
     [Fact]
     public void FactoryTest_StLinesColourTheTestPageAndClear()
     {
-        Main main;
-        var cfg = Open(out main, false);
+        var main = UI.OpenMain();
+        var cfg = UI.OpenConfig(main);
         Action<string> st = type => UI.Call(main, "DebugLineAdd", "MASTER", type, "", Color.Black, Color.White, DateTime.Now, "", "");
         Func<string, Color> back = name => UI.Get<Button>(cfg, name).BackColor;
         Func<string, string> text = name => UI.Get<Label>(cfg, name).Text;
@@ -334,11 +308,11 @@ public class ConfigTestPageTests
         Assert.Equal("Тест закончен. Ошибка отправки рез-тов.", text("tstProgressLabel"));
         Assert.False(cfg.tstTimer.Enabled);
 
-        Click(cfg, "tstClearBtn");
+        UI.Click(cfg, "tstClearBtn");
         Assert.Equal(Color.White, back("tstD8Btn"));
         Assert.Equal(Color.White, back("tstGpsBtn"));
         Assert.Equal("", text("tstIndResLbl"));
         Assert.Equal("Тест не начат", text("tstProgressLabel"));
-        Close(cfg, main);
+        UI.Close(cfg, main);
     }
 }

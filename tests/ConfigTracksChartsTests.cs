@@ -12,44 +12,17 @@ using Label = System.Windows.Forms.Label;
 /// <summary>Tools window: tracks, acceleration profiles, CAN list, user log, ASI chart and the charts of charts.cfg.</summary>
 public class ConfigTracksChartsTests
 {
-    /// <summary>Opens the main window and the tools window, then lists the terminal and connects, as a user does.</summary>
-    static Config Connect(out Main main)
-    {
-        main = UI.OpenMain();
-        UI.Click(main, "ConfigButton");
-        Config cfg = UI.Get<Config>(main, "ConfigForm");
-        ComboBox sel = UI.Get<ComboBox>(main, "ComPortSelector");
-        UI.Click(main, "UpdatePortList");
-        Assert.True(UI.Until(() => sel.Items.Count > 0));
-        UI.Click(main, "ConnectButton");
-        Main m = main;
-        Assert.True(UI.Until(() => m.GetIsConnected()));
-        return cfg;
-    }
-
     /// <summary>A UTC time as the lists show it (local time).</summary>
     static string Local(int h, int m, int s, int ms)
     {
         return new DateTime(2020, 5, 12, h, m, s, ms, DateTimeKind.Utc).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss.fff");
     }
 
-    /// <summary>Shows a page of the tools window: a button clicks only when it can be seen.</summary>
-    static void Tab(Config cfg, string page)
-    {
-        UI.Get<TabControl>(cfg, "tabControl1").SelectedTab = UI.Get<TabPage>(cfg, page);
-        Application.DoEvents();
-    }
-
-    static List<string> Lines(Config cfg, string list)
-    {
-        return UI.Get<ListBox>(cfg, list).Items.Cast<object>().Select(x => x.ToString()).ToList();
-    }
-
     /// <summary>Clicks and waits until the list holds the line.</summary>
     static void ClickUntil(Config cfg, string button, string list, string line, int ms = 15000)
     {
         UI.Click(cfg, button);
-        Assert.True(UI.Until(() => Lines(cfg, list).Contains(line), ms), button + ": no \"" + line + "\"");
+        Assert.True(UI.Until(() => UI.Lines(cfg, list).Contains(line), ms), button + ": no \"" + line + "\"");
     }
 
     /// <summary>A track slot image: header (N, time since 2010) and N points south-west of Cape Town, 1 s apart.</summary>
@@ -73,12 +46,12 @@ public class ConfigTracksChartsTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            Config cfg = Connect(out main);
-            Tab(cfg, "tabPage5");
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
             UI.Click(cfg, "TrackWriteBtn");
             UI.Click(cfg, "TrackWriteBtn");
-            Assert.True(UI.Until(() => Lines(cfg, "TrackListBox").Count(l => l == "Результат записи - 00") == 2), string.Join("|", Lines(cfg, "TrackListBox")));
+            Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Count(l => l == "Результат записи - 00") == 2), string.Join("|", UI.Lines(cfg, "TrackListBox")));
 
             // Upload: the file the open dialog gives, then the allocation request the button sends for it (20 points,
             // 328 bytes: two chunks).
@@ -86,13 +59,13 @@ public class ConfigTracksChartsTests
             UI.Set(cfg, "Cert_file", file);
             UI.Set(cfg, "Cert_pointer", 0);
             main.SendUserCommand(new List<byte> { 0xC1, 0x18, (byte)file.Length, (byte)(file.Length >> 8) });
-            Assert.True(UI.Until(() => Lines(cfg, "TrackListBox").Contains("Загрузка трека завершена")));
-            Assert.Contains("send data to offset 240", Lines(cfg, "TrackListBox"));
+            Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Contains("Загрузка трека завершена")));
+            Assert.Contains("send data to offset 240", UI.Lines(cfg, "TrackListBox"));
 
             UI.Get<ListBox>(cfg, "TrackListBox").Items.Clear();
             ClickUntil(cfg, "TrackReadBtn", "TrackListBox", "Начало чтения трека № 5");
             UI.Wait(500);
-            List<string> all = Lines(cfg, "TrackListBox");
+            List<string> all = UI.Lines(cfg, "TrackListBox");
             Assert.Equal(5 + 30 + 30 + 20, all.Count);
             Assert.Equal(30, all.IndexOf("Начало чтения трека № 2") - all.IndexOf("Начало чтения трека № 1") - 1);
             string south = all[all.IndexOf("Начало чтения трека № 3") + 2];
@@ -113,21 +86,21 @@ public class ConfigTracksChartsTests
             UI.Get<CheckBox>(cfg, "onlyThisTrackCB").Checked = true;
             UI.Get<ListBox>(cfg, "TrackListBox").Items.Clear();
             UI.Click(cfg, "TrackReadBtn");
-            Assert.True(UI.Until(() => Lines(cfg, "TrackListBox").Count == 31));
-            Assert.Equal("Начало чтения текущего трека", Lines(cfg, "TrackListBox")[0]);
+            Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Count == 31));
+            Assert.Equal("Начало чтения текущего трека", UI.Lines(cfg, "TrackListBox")[0]);
 
             // Every slot taken: the terminal refuses the allocation.
             UI.Click(cfg, "TrackWriteBtn");
             UI.Click(cfg, "TrackWriteBtn");
             main.SendUserCommand(new List<byte> { 0xC1, 0x18, 10, 0 });
-            Assert.True(UI.Until(() => Lines(cfg, "TrackListBox").Contains(" Ошибка выделения памяти для трека - 1")));
+            Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Contains(" Ошибка выделения памяти для трека - 1")));
 
             ClickUntil(cfg, "TrackEraseBtn", "TrackListBox", "Результат стирания - 00");
             UI.Get<CheckBox>(cfg, "onlyThisTrackCB").Checked = false;
             UI.Get<ListBox>(cfg, "TrackListBox").Items.Clear();
             ClickUntil(cfg, "TrackReadBtn", "TrackListBox", "Начало чтения трека № 5");
             UI.Wait(300);
-            Assert.Equal(5, Lines(cfg, "TrackListBox").Count);
+            Assert.Equal(5, UI.Lines(cfg, "TrackListBox").Count);
             UI.Close(main);
         }
     }
@@ -136,8 +109,7 @@ public class ConfigTracksChartsTests
     public void ParseGPSTrack_SignFlagsTimeStepAndBadPoints()
     {
         Main main = UI.OpenMain();
-        UI.Click(main, "ConfigButton");
-        Config cfg = UI.Get<Config>(main, "ConfigForm");
+        Config cfg = UI.OpenConfig(main);
         UI.Set(cfg, "StartProfile", new DateTime(2020, 5, 12, 10, 0, 0, DateTimeKind.Utc));
         UI.Set(cfg, "toffset", 0);
         Func<byte, byte, byte, byte, string> point = (valid, s, w, step) =>
@@ -163,9 +135,9 @@ public class ConfigTracksChartsTests
     {
         using (new TerminalProcess("usb"))
         {
-            Main main;
-            Config cfg = Connect(out main);
-            Tab(cfg, "tabPage7");
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
             Label progress = UI.Get<Label>(cfg, "ProfileProgressLabel");
             UI.Click(cfg, "ReadProfileBtn");
             Assert.True(UI.Until(() => progress.Text == "Загрузка завершена", 30000));
@@ -200,7 +172,7 @@ public class ConfigTracksChartsTests
             Assert.Equal(0.0, (double)slots[0].Rows[10]["X"]);
 
             UI.Click(cfg, "DelProfileBtn");
-            Assert.True(UI.Until(() => Lines(cfg, "ProfileListBox")[0] == "Результат стирания - 00"));
+            Assert.True(UI.Until(() => UI.Lines(cfg, "ProfileListBox")[0] == "Результат стирания - 00"));
             UI.Get<CheckBox>(cfg, "onlyThisProfileCB").Checked = false;
             UI.Click(cfg, "ReadProfileBtn");
             Assert.True(UI.Until(() => progress.Text == "Загрузка завершена", 15000));
@@ -213,8 +185,7 @@ public class ConfigTracksChartsTests
     public void ParseProfileRecord_DeltaTimeSignedAxesAndCurrentSlot()
     {
         Main main = UI.OpenMain();
-        UI.Click(main, "ConfigButton");
-        Config cfg = UI.Get<Config>(main, "ConfigForm");
+        Config cfg = UI.OpenConfig(main);
         UI.Set(cfg, "StartProfile", new DateTime(2020, 5, 12, 10, 0, 0, DateTimeKind.Utc));
         UI.Set(cfg, "profile_cell_number", -257);
         cfg.ParseProfileRecord(new List<byte> { 0x10, 0x02, 0x88, 0x01, 0x78, 0xFE, 0x62, 0x00 });
@@ -236,16 +207,16 @@ public class ConfigTracksChartsTests
             "1500 bytes 4 CANDBG 01 02 03 04");
         using (new TerminalProcess("usb", script: script))
         {
-            Main main;
-            Config cfg = Connect(out main);
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => cfg.CANList.Count == 3));
-            Tab(cfg, "tabPage10");
             UI.Click(cfg, "button3");
             Assert.Equal(new[] { "ID 18FEF100 [2] 01 02", "00 f1 fe 18 01 02 ", "ID 000CFFF0 [8] 00 ff 10 00 00 00 00 00",
-                "f0 ff 0c 00 00 ff 10 00 00 00 00 00 ", "01 " }, Lines(cfg, "canListBox"));
+                "f0 ff 0c 00 00 ff 10 00 00 00 00 00 ", "01 " }, UI.Lines(cfg, "canListBox"));
             Assert.True(UI.Until(() => cfg.CANList.Count == 4));
             UI.Click(cfg, "button3");
-            Assert.Equal(new[] { "ID 04030201 [0]", "01 02 03 04 " }, Lines(cfg, "canListBox").Skip(5));
+            Assert.Equal(new[] { "ID 04030201 [0]", "01 02 03 04 " }, UI.Lines(cfg, "canListBox").Skip(5));
 
             string log = Path.Combine(Application.StartupPath, "Logs", "can" + DateTime.Now.ToString("yyyy-MM-dd") + ".log");
             UI.Click(cfg, "button4");
@@ -270,9 +241,10 @@ public class ConfigTracksChartsTests
             "50 value 2 .SEND_V3_ERROR 97 2");
         using (new TerminalProcess("usb", script: script))
         {
-            Main main;
-            Config cfg = Connect(out main);
-            Tab(cfg, "LogPage");
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
+            UI.ShowPage(cfg, "LogPage");
             Assert.True(UI.Until(() => UI.Get<ListBox>(cfg, "UserLogLB").Items.Count == 9));
             UI.Wait(300);
             Assert.Equal(new[] { "Запуск (перезапуск) ПО", "Старт инициализации GSM модуля", "SIM карта не обнаружена",
@@ -280,7 +252,7 @@ public class ConfigTracksChartsTests
                 "Произошла ошибка DNS (определения IP адреса по URL)",
                 "Попытка регистрации в GSM сети отклонена (проверьте баланс/роуминг)", "Попытка передачи на сервер - 312 байт",
                 "Вышел таймаут ожидания подтверждения о передаче данных" },
-                Lines(cfg, "UserLogLB").Select(l => l.Substring(l.IndexOf("] ") + 2)));
+                UI.Lines(cfg, "UserLogLB").Select(l => l.Substring(l.IndexOf("] ") + 2)));
             UI.Close(main);
         }
     }
@@ -296,12 +268,11 @@ public class ConfigTracksChartsTests
             "1500 bytes 4 ASI 00 10 00 20");
         using (new TerminalProcess("usb", script: script))
         {
-            Main main;
-            Config cfg = Connect(out main);
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => cfg.zm.Count == 2));
-            Tab(cfg, "tabPage7");
             UI.Click(cfg, "Profile1Btn");
-            Tab(cfg, "tabPage12");
             UI.Click(cfg, "ASI_charting_begin_btn");
             GraphPane pane = UI.Get<ZedGraphControl>(cfg, "zedGraph").GraphPane;
             Assert.True(UI.Until(() => pane.CurveList.Count == 5 && pane.CurveList[3].Points.Count == 2));
@@ -327,9 +298,10 @@ public class ConfigTracksChartsTests
             "3000 chart 4 1 140 -60 4100");
         using (new TerminalProcess("usb", script: script))
         {
-            Main main;
-            Config cfg = Connect(out main);
-            Tab(cfg, "chartTabPage");
+            Main main = UI.OpenMain();
+            Config cfg = UI.OpenConfig(main);
+            UI.ConnectUsb(main);
+            UI.ShowPage(cfg, "chartTabPage");
             CheckedListBox curves = UI.Get<CheckedListBox>(cfg, "graphCurvescheckedListBox");
             GraphPane pane = UI.Get<ZedGraphControl>(cfg, "graphControlGraph").MasterPane.PaneList[0];
             Func<string> drawn = () => string.Join(",", pane.CurveList.Select(c => c.Label.Text + ":" + c.Points.Count + (c.IsY2Axis ? "R" : "")));

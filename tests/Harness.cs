@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -51,10 +53,32 @@ static class UI
         return main;
     }
 
-    public static void Close(Form form)
+    /// <summary>Lists the terminals, picks the first and connects to it over USB, as a user does.</summary>
+    public static void ConnectUsb(Main main)
     {
-        form.Close();
-        Until(() => form.IsDisposed);
+        Click(main, "UpdatePortList");
+        Get<ComboBox>(main, "ComPortSelector").SelectedIndex = 0;
+        Click(main, "ConnectButton");
+        Assert.True(Until(() => main.GetIsConnected()));
+    }
+
+    /// <summary>Opens the tools window with the main window's button.</summary>
+    public static Config OpenConfig(Main main)
+    {
+        Click(main, "ConfigButton");
+        var config = Get<Config>(main, "ConfigForm");
+        Until(() => config.Visible);
+        return config;
+    }
+
+    /// <summary>Closes the forms in turn.</summary>
+    public static void Close(params Form[] forms)
+    {
+        foreach (Form form in forms)
+        {
+            form.Close();
+            Until(() => form.IsDisposed);
+        }
     }
 
     public static void Wait(int ms) { Until(() => false, ms); }
@@ -82,11 +106,26 @@ static class UI
         catch (TargetInvocationException e) { throw e.InnerException; }
     }
 
-    /// <summary>Clicks the named button of a form as a user would.</summary>
-    public static void Click(object form, string button)
+    /// <summary>Shows the named control (or tab page) as a user does: selects every tab page that holds it.</summary>
+    public static void ShowPage(object form, string control)
     {
+        for (Control c = Get<Control>(form, control); c != null; c = c.Parent)
+            if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+    }
+
+    /// <summary>Clicks the named button of a form as a user would, on its page (a hidden button does not click).
+    /// Without pumping, no reply is handled before the next click.</summary>
+    public static void Click(object form, string button, bool pump = true)
+    {
+        ShowPage(form, button);
         Get<Button>(form, button).PerformClick();
-        Application.DoEvents();
+        if (pump) Application.DoEvents();
+    }
+
+    /// <summary>The lines of a form's ListBox.</summary>
+    public static List<string> Lines(object form, string listBox)
+    {
+        return Get<ListBox>(form, listBox).Items.Cast<object>().Select(o => o.ToString()).ToList();
     }
 
     public static int FreePort()

@@ -24,13 +24,6 @@ public class MainTransportTests
 
     static bool Open(Main main) { return UI.Get<Button>(main, "ConnectButton").ImageIndex == 2; }
 
-    static void ConnectUsb(Main main)
-    {
-        UI.Click(main, "UpdatePortList");
-        UI.Click(main, "ConnectButton");
-        Assert.True(UI.Until(() => Open(main)));
-    }
-
     static string Items(IList items) { return string.Join(",", items.Cast<object>()); }
 
     [Fact]
@@ -117,7 +110,7 @@ public class MainTransportTests
         using (new TerminalProcess("usb"))
         {
             var main = UI.OpenMain();
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             var tasks = UI.Get<ListBox>(main, "DebugTaskList");
             var iface = UI.Get<ComboBox>(main, "DebugIfBox");
             Assert.True(UI.Until(() => tasks.Items.Count > 0));
@@ -186,7 +179,7 @@ public class MainTransportTests
         using (var peer = new UsbPeer())
         {
             var main = UI.OpenMain();
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             UI.Click(main, "ResetButton");
             Assert.False(Open(main));
             Assert.True(UI.Until(() => peer.Got.EndsWith("7E-01-00-05-C1-0F-00-FA")));
@@ -202,7 +195,7 @@ public class MainTransportTests
             var main = UI.OpenMain();
             UI.Get<System.Windows.Forms.Timer>(main, "controlTimer").Stop();
             UI.Get<CheckBox>(main, "RcvControlCB").Checked = true;
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => UI.Get<int>(main, "packets_in_minute") == 2));
             UI.Call(main, "controlTimer_Tick", null, EventArgs.Empty);
             Assert.Equal(0, UI.Get<int>(main, "packets_in_minute"));

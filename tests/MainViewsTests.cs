@@ -15,13 +15,6 @@ public class MainViewsTests
 {
     static readonly Encoding Cp1251 = Encoding.GetEncoding(1251);
 
-    static void ConnectUsb(Main main)
-    {
-        UI.Click(main, "UpdatePortList");
-        UI.Click(main, "ConnectButton");
-        Assert.True(UI.Until(() => UI.Get<Button>(main, "ConnectButton").ImageIndex == 2));
-    }
-
     /// <summary>The log as the user sees it, newest first: "task|type|message".</summary>
     static List<string> Table(Main main)
     {
@@ -73,7 +66,7 @@ public class MainViewsTests
             "50 text 2 GSM \"" + m + " two\"", "50 text 5 BB \"" + m + " three\"", "50 overflow")))
         {
             var main = UI.OpenMain();
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => Table(main).Count == 5));
             Assert.Equal(new[] { "|Error - buffer overflow|", "BB|BB|" + m + " three", "GSM|GSM|" + m + " two",
                 "MASTER|MASTER|" + m + " one", "|TERMINAL 860000000000011 CONNECTED|" }, Table(main));
@@ -129,7 +122,7 @@ public class MainViewsTests
             var s3 = UI.Get<Serial>(main, "Serial3");
             Assert.Equal("Serial 0", s0.Text);
             Assert.Null(UI.Get<Serial>(main, "Serial1"));
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => Table(main).Contains("Serial0|.GSM_INIT|x")));
             var l0 = UI.Get<ListBox>(s0, "listBox1").Items;
             Assert.Equal(new[] { "Tx: AT+CSQ", "Rx: +CSQ: 21,0" }, l0.Cast<string>());
@@ -159,7 +152,7 @@ public class MainViewsTests
             UI.Click(main, "ASCII_Input_Button");
             var view = UI.Get<ByteData>(main, "byteData");
             Assert.Equal("Поток байт", view.Text);
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => Table(main).Contains("MASTER|MASTER|bytes")));
             string text = UI.Get<TextBox>(view, "textBox1").Text;
             Assert.StartsWith("7e 03 ", text);   // the debug-state reply, then the debug frame
@@ -183,7 +176,7 @@ public class MainViewsTests
             var main = UI.OpenMain();
             UI.Click(main, "Acc_Chart_Btn");
             var acc = UI.Get<ACC_Chart>(main, "accChart");
-            ConnectUsb(main);
+            UI.ConnectUsb(main);
             Assert.True(UI.Until(() => acc.x.Count == 12));
             double g = 0x555 * 24.0 / 32768;
             Assert.Equal(g, acc.y[11], 6);
