@@ -259,13 +259,8 @@ namespace SELVOMEX
         private void OPENcsv_Click(object sender, EventArgs e)
         {
             if (txtOpenFileDialog.ShowDialog() == DialogResult.OK)
-                readCsv(txtOpenFileDialog.FileName);
-        }
-
-        private void readCsv(string fileName)
-        {
             {
-                System.IO.StreamReader inputFile = new System.IO.StreamReader(fileName);
+                System.IO.StreamReader inputFile = new System.IO.StreamReader(txtOpenFileDialog.FileName);
                 string txtLine;
                 while ((txtLine = inputFile.ReadLine()) != null)
                 {

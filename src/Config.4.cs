@@ -418,6 +418,7 @@ namespace SELVOMEX
                                     File.WriteAllBytes(this.dmp_file, this.dmp_data.ToArray());
                                 }
                             }
+                            return;
                         }
                         if (varId == 0x100)
                         {

@@ -580,6 +580,7 @@ namespace SELVOMEX
             // toffset is shared with profile reads, so it must be cleared before each new track
             // read.
             toffset = 0;
+            kml_track.Clear();
             track_cell_number = 0;
             if (onlyThisTrackCB.Checked)
             {

@@ -140,15 +140,10 @@ namespace SELVOMEX
             }
             if (FWareOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            upload_fware(FWareOpenFileDialog.FileName);
-        }
-
-        void upload_fware(string file)
-        {
-            FWare_file = File.ReadAllBytes(file);
+            FWare_file = File.ReadAllBytes(FWareOpenFileDialog.FileName);
             FWare_pointer = 0;
             is_VM_Load = false;
-            FWareListBox.Items.Add("file name - " + file + " size - " + FWare_file.Length.ToString());
+            FWareListBox.Items.Add("file name - " + FWareOpenFileDialog.FileName + " size - " + FWare_file.Length.ToString());
             send_next_fware_block();
         }
 
@@ -157,12 +152,7 @@ namespace SELVOMEX
             // The voice page's own dialog; XMLOpenFileDialog belongs to the profile page's XMLOpenBtn.
             if (openWavFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            load_vm(openWavFileDialog.FileName);
-        }
-
-        void load_vm(string file)
-        {
-            string res = VM.loadXML(file);
+            string res = VM.loadXML(openWavFileDialog.FileName);
             is_VM_Load = (res == "");
             // voiceMsgs ends with the end record, which is no message.
             if (is_VM_Load)
@@ -354,13 +344,8 @@ namespace SELVOMEX
             }
             if (txtOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            run_at_script(txtOpenFileDialog.FileNames);
-        }
-
-        void run_at_script(string[] files)
-        {
             ATCMD_Script.Clear();
-            foreach (string f in files)
+            foreach (string f in txtOpenFileDialog.FileNames)
                 ATCMD_Script.AddRange(File.ReadAllLines(f));
             ATCMD_Script_index = 0;
             ATCMD_Script_Timer.Start();
@@ -501,6 +486,7 @@ namespace SELVOMEX
             if (seltest_cycling_CB.Checked)
             {
                 selfTestCycleTimer.Interval = (int)SelfTestsPeriod.Value * 60000;
+                selfTestCycleTimer.Stop();
                 selfTestCycleTimer.Start();
             }
         }

@@ -2701,14 +2701,12 @@ namespace SELVOMEX
                         DebugTableModel.Rows[0].Cells.Add(new XPTable.Models.Cell(DebugRows[msg_index].type));
                         DebugTableModel.Rows[0].Cells.Add(new XPTable.Models.Cell(DebugRows[msg_index].msg));
                     }
-                }
-                // Each row goes to the history file once, whatever the filter; a filter change replays the rows
-                if (msg_index == history_index)
-                {
-                    AddToHistory(DebugRows[msg_index].datetime, DebugRows[msg_index].task, DebugRows[msg_index].type, DebugRows[msg_index].msg);
-                    history_index++;
+                    // A filter change replays the rows: each goes to the history file once at most
+                    if (msg_index >= history_index)
+                        AddToHistory(DebugRows[msg_index].datetime, DebugRows[msg_index].task, DebugRows[msg_index].type, DebugRows[msg_index].msg);
                 }
                 msg_index++;
+                history_index = Math.Max(history_index, msg_index);
                 if (DebugTableModel.Rows.Count > max_row_count)
                 {
                     DebugTableModel.Rows.RemoveAt(DebugTableModel.Rows.Count - 1);
@@ -3142,12 +3140,7 @@ namespace SELVOMEX
         {
             if (txtOpenFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            readTxtLog(txtOpenFileDialog.FileName);
-        }
-
-        private void readTxtLog(string fileName)
-        {
-            StreamReader f = new StreamReader(fileName);
+            StreamReader f = new StreamReader(txtOpenFileDialog.FileName);
             string line;
             while ((line = f.ReadLine()) != null)
             {
@@ -3176,17 +3169,13 @@ namespace SELVOMEX
                 return;
             if (txtOpenFileDialog.FileNames.Length <= 0)
                 return;
-            readBinLogs(txtOpenFileDialog.FileNames);
-        }
 
-        private void readBinLogs(string[] fileNames)
-        {
-            for (int i = 0; i < fileNames.Length; i++)
+            for (int i = 0; i < txtOpenFileDialog.FileNames.Length; i++)
             {
-                StreamReader bin_file = new StreamReader(fileNames[i]);
+                StreamReader bin_file = new StreamReader(txtOpenFileDialog.FileNames[i]);
                 string line;
                 int line_counter = 1;
-                int file_lines = File.ReadAllLines(fileNames[i]).Length;
+                int file_lines = File.ReadAllLines(txtOpenFileDialog.FileNames[i]).Length;
                 while ((line = bin_file.ReadLine()) != null)
                 {
                     for (int j = 0; j < line.Length / 2; j++)
@@ -3200,7 +3189,7 @@ namespace SELVOMEX
                         { }
                     }
                     if ((line_counter % 10) == 0)
-                        binOpenProgressLbl.Text = Path.GetFileNameWithoutExtension(fileNames[i]) + "-" + line_counter + "/" + file_lines;
+                        binOpenProgressLbl.Text = Path.GetFileNameWithoutExtension(txtOpenFileDialog.FileNames[i]) + "-" + line_counter + "/" + file_lines;
                     line_counter++;
                     Application.DoEvents();
                 }

@@ -26,7 +26,7 @@ namespace SELVOMEX
             voiceMsgs.Clear();
             bytes.Clear();
 
-            prefixes.Clear();
+            prefixes = new List<TVoiceMsg>();
             prefix_files.Clear();
             XmlDocument doc = new XmlDocument();
             XmlNodeList voices;

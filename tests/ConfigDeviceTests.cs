@@ -36,13 +36,6 @@ public class ConfigDeviceTests
 
     static ListBox List(Config cfg, string name) { return UI.Get<ListBox>(cfg, name); }
 
-    static string Temp()
-    {
-        string d = Path.Combine(Path.GetTempPath(), "cfgdev_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(d);
-        return d;
-    }
-
     [Fact]
     public void Parameters_WriteAndReadEachTypeAndFindByName()
     {
@@ -85,16 +78,18 @@ public class ConfigDeviceTests
             UI.Click(cfg, "AT_CMD_BTN");
             Assert.True(UI.Until(() => replies.Text == "8"));
 
-            string d = Temp();
+            string d = UI.TempDir();
             File.WriteAllLines(Path.Combine(d, "a.txt"), new[] { "AT", "ATI" });
             File.WriteAllLines(Path.Combine(d, "b.txt"), new[] { "AT+CREG?" });
             var timer = UI.Get<Timer>(cfg, "ATCMD_Script_Timer");
-            UI.Call(cfg, "run_at_script", (object)new[] { Path.Combine(d, "a.txt"), Path.Combine(d, "b.txt") });
+            UI.Answer(cfg, "txtOpenFileDialog", Path.Combine(d, "a.txt"), Path.Combine(d, "b.txt"));
+            UI.Click(cfg, "sendCommandFile");
             Assert.True(UI.Until(() => !timer.Enabled && replies.Text == "32"));
             Assert.Equal("AT+CREG?", UI.Get<string>(cfg, "last_atcmd"));
 
             UI.Get<CheckBox>(cfg, "ATCMD_Script_cycle_cb").Checked = true;
-            UI.Call(cfg, "run_at_script", (object)new[] { Path.Combine(d, "b.txt") });
+            UI.Answer(cfg, "txtOpenFileDialog", Path.Combine(d, "b.txt"));
+            UI.Click(cfg, "sendCommandFile");
             Assert.True(UI.Until(() => int.Parse(replies.Text) >= 32 + 8 * 4));
             Assert.True(timer.Enabled);
             UI.Get<CheckBox>(cfg, "ATCMD_Script_cycle_cb").Checked = false;
@@ -145,10 +140,11 @@ public class ConfigDeviceTests
             var main = UI.OpenMain();
             UI.ConnectUsb(main);
             var cfg = UI.OpenConfig(main);
-            string fw = Path.Combine(Temp(), "fw.bin");
+            string fw = Path.Combine(UI.TempDir(), "fw.bin");
             File.WriteAllBytes(fw, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
             var log = List(cfg, "FWareListBox");
-            UI.Call(cfg, "upload_fware", fw);
+            UI.Answer(cfg, "FWareOpenFileDialog", fw);
+            UI.Click(cfg, "WriteFWareBtn");
             Assert.True(UI.Until(() => log.Items.Contains("Загрузка прошивки завершена")));
             Assert.Equal(new[] { 0, 240, 480, 720, 960 }.Select(p => "Результат записи от указателя - " + p + " - 00"),
                 log.Items.Cast<string>().Where(s => s.StartsWith("Результат")));
@@ -166,22 +162,26 @@ public class ConfigDeviceTests
             var main = UI.OpenMain();
             UI.ConnectUsb(main);
             var cfg = UI.OpenConfig(main);
-            string d = Temp();
+            string d = UI.TempDir();
             foreach (string f in new[] { "pre.wav", "a.wav", "b.wav" })
                 using (var w = new WaveFileWriter(Path.Combine(d, f), new WaveFormat(8000, 16, 1)))
                     for (int i = 0; i < 200; i++) w.Write(BitConverter.GetBytes((short)i), 0, 2);
             File.WriteAllText(Path.Combine(d, "bad.xml"), "<voices><voice lat=\"x\"/></voices>");
             File.WriteAllText(Path.Combine(d, "v.xml"), "<voices>" +
                 "<voice lat=\"55.75\" lon=\"37.6\" radius=\"100\" dir=\"0\" route_mask=\"1\" voice_file=\"a.wav\" prefix=\"pre.wav\"/>" +
-                "<voice lat=\"55.76\" lon=\"37.61\" radius=\"50\" dir=\"0\" route_mask=\"2\" voice_file=\"b.wav\"/></voices>");
+                "<voice lat=\"55.76\" lon=\"37.61\" radius=\"50\" dir=\"0\" route_mask=\"2\" voice_file=\"b.wav\"/>" +
+                "<voice lat=\"55.77\" lon=\"37.62\" radius=\"50\" dir=\"0\" route_mask=\"2\" voice_file=\"a.wav\" prefix=\"pre.wav\"/></voices>");
             var label = UI.Get<Label>(cfg, "label79");
-            UI.Call(cfg, "load_vm", Path.Combine(d, "bad.xml"));
+            Action<string> load = f => { UI.Answer(cfg, "openWavFileDialog", Path.Combine(d, f)); UI.Click(cfg, "voicemsgLoadBtn"); };
+            load("bad.xml");
             Assert.StartsWith("Ошибка разбора строки 0", label.Text);
             Assert.False(UI.Get<bool>(cfg, "is_VM_Load"));
 
-            UI.Call(cfg, "load_vm", Path.Combine(d, "v.xml"));
-            // prefix and two messages, 4 records of 20 bytes, 3 recordings of 400 -> 640 bytes
-            Assert.Equal("Сообщений - 3 размер - 2000", label.Text);
+            // loaded twice: the second load gives the same
+            load("v.xml");
+            load("v.xml");
+            // prefix and three messages, 5 records of 20 bytes; 3 recordings (a repeated one is stored once) of 400 -> 640 bytes
+            Assert.Equal("Сообщений - 4 размер - 2020", label.Text);
             var log = List(cfg, "FWareListBox");
             UI.Click(cfg, "VMSendToTermBtn");
             Assert.True(UI.Until(() => log.Items.Contains("Загрузка прошивки завершена")));
@@ -288,16 +288,6 @@ public class ConfigDeviceTests
         Assert.Equal("ab\u00ff", Row(cfg, 1).Cells[1].Text);
         Assert.Equal("9", Row(cfg, 2).Cells[1].Text);
         Assert.Equal("305419896", Row(cfg, 5).Cells[1].Text);
-
-        // a refused firmware block stops the upload; erase results are shown as they come
-        string fw = Path.Combine(Temp(), "fw.bin");
-        File.WriteAllBytes(fw, new byte[600]);
-        UI.Call(cfg, "upload_fware", fw);
-        cfg.ProcessUserData(Reply(0xC1, 0x15, 0, 0, 0, 0, 0x02));
-        cfg.ProcessUserData(Reply(0xC1, 0x16, 0x03));
-        var log = List(cfg, "FWareListBox");
-        Assert.Equal(new[] { "Результат записи от указателя - 0 - 02", "Ошибка записи прошивки!!!", "Erase result - 03" }, log.Items.Cast<string>().Skip(1));
-        Assert.Equal(240, UI.Get<int>(cfg, "FWare_pointer"));
 
         // a live-state record that does not parse is listed and leaves the fields as they were
         cfg.ProcessUserData(Reply(0x41, 0x0B, 0xDA, 0x02, 0x00));

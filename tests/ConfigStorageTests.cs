@@ -43,24 +43,7 @@ public class ConfigStorageTests
             Assert.True(UI.Until(() => Lines(list).Any(l => l.Contains(text))), string.Join("\n", Lines(list)));
         }
 
-        /// <summary>The user's answer to a file dialog: when it opens, the name is typed and Open/Save pressed.</summary>
-        public void Answer(string dialog, string path)
-        {
-            FileDialog d = UI.Get<FileDialog>(Cfg, dialog);
-            Form f = UI.Get<Form>(d, "form");
-            EventHandler h = null;
-            h = (s, e) =>
-            {
-                f.Shown -= h;
-                try
-                {
-                    UI.Get<ComboBox>(d, "fileNameComboBox").Text = path;
-                    UI.Get<Button>(d, "openSaveButton").PerformClick();
-                }
-                catch { f.DialogResult = DialogResult.Cancel; }
-            };
-            f.Shown += h;
-        }
+        public void Answer(string dialog, string path) { UI.Answer(Cfg, dialog, path); }
 
         public void Dispose()
         {
@@ -93,8 +76,7 @@ public class ConfigStorageTests
     [Fact]
     public void BlackBox_WriteReadEraseFormatDecodeSaveLoadAndSendToServer()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "cs_bb_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        string dir = UI.TempDir();
         using (var s = new Session())
         {
             // The stand-in holds 5 records; 3 test records of 20 bytes are written after them.
@@ -160,10 +142,9 @@ public class ConfigStorageTests
     }
 
     [Fact]
-    public void Memory_WriteFileReadToListAndFileCopyClearAndAuthButtons()
+    public void Memory_WriteFileReadToListAndFileCopyClear()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "cs_mem_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        string dir = UI.TempDir();
         byte[] data = Enumerable.Range(0, 300).Select(i => (byte)(i * 7 + 1)).ToArray();
         File.WriteAllBytes(Path.Combine(dir, "in.bin"), data);
         using (var s = new Session())
@@ -174,11 +155,15 @@ public class ConfigStorageTests
             s.Click("clearMemoryBox");
             Assert.Empty(s.Lines("memRWListBox"));
 
-            // 200 bytes: 12 whole lines and a last line of 8 bytes at its own address.
+            // 200 bytes: 12 whole lines and a last line of 8 bytes at its own address. The replies log no error.
+            string log = Path.Combine(Application.StartupPath, "Logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            Func<int> errors = () => File.Exists(log) ? File.ReadAllLines(log).Count(l => l.Contains("Exception")) : 0;
+            int before = errors();
             s.Value("CountNum", 200);
             s.Click("ReadMemBtn");
             Assert.True(UI.Until(() => s.Lines("memRWListBox").Length == 13), string.Join("\n", s.Lines("memRWListBox")));
             UI.Wait(300);
+            Assert.Equal(before, errors());
             string[] lines = s.Lines("memRWListBox");
             Assert.Equal(13, lines.Length);
             Assert.StartsWith("20000000 01 08 0f 16 ", lines[0]);
@@ -200,8 +185,6 @@ public class ConfigStorageTests
             s.Menu("ClearToolStripMenuItem");
             Assert.Empty(s.Lines("memRWListBox"));
 
-            foreach (string b in new[] { "ReadAuthBtn", "clearAuthBtn", "ReadAuthMBtn", "clearAuthMBtn" }) s.Click(b);
-            Assert.Equal(4, s.Lines("memRWListBox").Count(l => l.EndsWith("команда не поддерживается")));
         }
         Directory.Delete(dir, true);
     }

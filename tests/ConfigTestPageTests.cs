@@ -13,61 +13,10 @@ using SELVOMEX;
 using Xunit;
 
 // Tools window: the self-test page (job 24) and the test page (job 25): terminal stand-in over USB, the history
-// service played by an HttpListener in the test, labels on the CUPS PDF queue.
+// service stand-in with its tests.xml, labels on the CUPS PDF queue.
 public class ConfigTestPageTests
 {
     const string Imei = "860000000000011";   // the terminal stand-in's default IMEI
-
-    static string Test(string time, string imei, string code, params string[] failed)
-    {
-        return "<test time=\"" + time + "\" imei=\"" + imei + "\" code=\"" + code + "\" location=\"stand2\" dev_type=\"FORT-111\" hw=\"2.1\">" +
-            string.Concat(new[] { "GSM", "GPS", "Входы" }.Select(n => "<step name=\"" + n + "\" result=\"" + (failed.Contains(n) ? "Failure" : "Success") + "\"/>")) + "</test>";
-    }
-
-    /// <summary>The test-history service at http://127.0.0.1:port/api/Api.svc/ (the new service's base).</summary>
-    sealed class History : IDisposable
-    {
-        readonly HttpListener http = new HttpListener();
-        public readonly string Url;
-        public readonly List<string> Requests = new List<string>();
-
-        public History()
-        {
-            int port = UI.FreePort();
-            Url = "http://127.0.0.1:" + port + "/api/Api.svc/";
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            Task.Run(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx = http.GetContext();
-                        var q = ctx.Request.QueryString;
-                        string method = ctx.Request.Url.AbsolutePath.Replace("/api/Api.svc/", "");
-                        lock (Requests) Requests.Add(method + ctx.Request.Url.Query);
-                        string body = "<tests/>";
-                        if (method == "getProductTypes")
-                            body = "<string>FORT-111;FORT-111WIFI</string>";
-                        else if (method == "GetTestsByIMEI" && q["imei"] == Imei)
-                            body = "<tests>" + Test("2020-05-12T06:00:00", Imei, "220300900077", "GPS") + Test("2020-05-12T06:30:00", Imei, "220300900077") + "</tests>";
-                        else if (method == "GetTestsByCode" && q["code"] == "220300900041")
-                            body = "<tests>" + Test("2020-05-12T07:00:00", "861230045617002", "220300900041") + "</tests>";
-                        else if (method == "GetTestsByDay" && q["dev_type"] == "FORT-111")
-                            body = "<tests>" + Test("2020-05-12T06:00:00", "861230045617001", "c1") + Test("2020-05-12T06:10:00", "861230045617002", "c2", "GSM") +
-                                Test("2020-05-12T06:20:00", "861230045617003", "c3", "GPS") + Test("2020-05-12T06:40:00", "861230045617002", "c2") + "</tests>";
-                        byte[] b = Encoding.UTF8.GetBytes(body);
-                        ctx.Response.OutputStream.Write(b, 0, b.Length);
-                        ctx.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            });
-        }
-
-        public void Dispose() { http.Stop(); }
-    }
 
     [Fact]
     public void SelfTest_CyclesShowTheTerminalsResultsPerTestAndCount()
@@ -99,6 +48,16 @@ public class ConfigTestPageTests
 
             UI.Click(cfg, "selfTest_cnt_clear");
             Assert.Equal("0", cfg.selfTest_failure_cnt.Text);
+
+            // A cycling run started while the timer of a finished one still runs waits a whole period (Mono's
+            // Timer keeps the time it is due in "expires").
+            var cycle = UI.Get<Timer>(cfg, "selfTestCycleTimer");
+            cfg.SelfTestsPeriod.Value = 1;
+            UI.Click(cfg, "startSelfTestBtn");
+            Assert.True(UI.Until(() => !cfg.selftest_started));
+            UI.Wait(2000);
+            UI.Click(cfg, "startSelfTestBtn");
+            Assert.True((UI.Get<DateTime>(cycle, "expires") - DateTime.Now).TotalSeconds > 59);
             UI.Close(cfg, main);
         }
     }
@@ -167,13 +126,12 @@ public class ConfigTestPageTests
     [Fact]
     public void TestPage_ImeiFromTerminalItsTestResultAndHistoryByImeiAndCode()
     {
-        using (var history = new History())
+        using (var history = new HistoryProcess())
         using (new TerminalProcess("usb"))
         {
             var main = UI.OpenMain();
             UI.ConnectUsb(main);
             var cfg = UI.OpenConfig(main);
-            UI.Set(cfg, "history_service_new", history.Url);
             var tree = UI.Get<TreeView>(cfg, "TestsTreeView");
 
             UI.Click(cfg, "getIMEIbtn");
@@ -184,7 +142,7 @@ public class ConfigTestPageTests
             Assert.Equal("2.1", UI.Get<TextBox>(cfg, "HWVerTextBox").Text);
             Assert.Equal(new[] { 1, 0 }, tree.Nodes.Cast<TreeNode>().Select(n => n.ImageIndex));
             Assert.Equal("GPS: Failure", tree.Nodes[0].Nodes[1].Text);
-            Assert.Contains("GetTestsByIMEI?imei=" + Imei, history.Requests);
+            Assert.Contains("/api/Api.svc/GetTestsByIMEI?imei=" + Imei, history.Requests);
 
             UI.Click(cfg, "ReadTestResButton");
             Assert.True(UI.Until(() => tree.Nodes.Count == 3));
@@ -195,7 +153,7 @@ public class ConfigTestPageTests
             UI.Get<TextBox>(cfg, "PCodeTextBox").Text = "220300900041";
             UI.Click(cfg, "GetTestByCodeButton");
             Assert.Equal("861230045617002", UI.Get<TextBox>(cfg, "imeiTextBox").Text);
-            Assert.Single(tree.Nodes.Cast<TreeNode>());
+            Assert.Equal(new[] { 1, 1, 0 }, tree.Nodes.Cast<TreeNode>().Select(n => n.ImageIndex));
 
             // a code the service does not know
             UI.Get<TextBox>(cfg, "PCodeTextBox").Text = "1";
@@ -219,11 +177,10 @@ public class ConfigTestPageTests
         File.WriteAllText(pdf, "");
         Process.Start("chmod", "+x \"" + pdf + "\"").WaitForExit();
         DateTime before = File.GetLastWriteTime(pdf);
-        using (var history = new History())
+        using (var history = new HistoryProcess())
         {
             var main = UI.OpenMain();
             var cfg = UI.OpenConfig(main);
-            UI.Set(cfg, "history_service_new", history.Url);
             UI.Click(cfg, "protocolButton");
             var form = Application.OpenForms.OfType<testProtocolForm>().Single();
             var types = UI.Get<ComboBox>(form, "devTypeComboBox");
@@ -232,12 +189,13 @@ public class ConfigTestPageTests
             UI.Get<DateTimePicker>(form, "dayTest").Value = new DateTime(2020, 5, 12, 15, 0, 0);
             UI.Click(form, "getTestButton");
 
-            Assert.Contains("GetTestsByDay?dev_type=FORT-111&day=" + new DateTime(2020, 5, 12).ToUniversalTime(),
+            Assert.Contains("/api/Api.svc/GetTestsByDay?dev_type=FORT-111&day=" + new DateTime(2020, 5, 12).ToUniversalTime(),
                 history.Requests.Select(WebUtility.UrlDecode));
             Assert.True(File.GetLastWriteTime(pdf) >= before && new FileInfo(pdf).Length > 1000);
             var reader = new PdfReader(pdf);
             Assert.Equal(1, reader.NumberOfPages);
-            // The text is written as glyph ids of times.ttf: one row per IMEI, two passed, one returned.
+            // The text is written as glyph ids of times.ttf: one row per IMEI, two passed (one at the third attempt),
+            // one returned.
             byte[] page = reader.GetPageContent(1);
             BaseFont font = BaseFont.CreateFont(Path.Combine(UI.Dir, "times.ttf"), BaseFont.IDENTITY_H, false);
             Func<string, int> count = s =>

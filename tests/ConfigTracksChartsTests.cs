@@ -53,12 +53,11 @@ public class ConfigTracksChartsTests
             UI.Click(cfg, "TrackWriteBtn");
             Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Count(l => l == "Результат записи - 00") == 2), string.Join("|", UI.Lines(cfg, "TrackListBox")));
 
-            // Upload: the file the open dialog gives, then the allocation request the button sends for it (20 points,
-            // 328 bytes: two chunks).
-            byte[] file = TrackFile(20);
-            UI.Set(cfg, "Cert_file", file);
-            UI.Set(cfg, "Cert_pointer", 0);
-            main.SendUserCommand(new List<byte> { 0xC1, 0x18, (byte)file.Length, (byte)(file.Length >> 8) });
+            // Upload a track file of 20 points, 328 bytes: two chunks.
+            string file = Path.Combine(UI.TempDir(), "track.bin");
+            File.WriteAllBytes(file, TrackFile(20));
+            UI.Answer(cfg, "CertOpenFileDialog", file);
+            UI.Click(cfg, "TrackWriteDataBtn");
             Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Contains("Загрузка трека завершена")));
             Assert.Contains("send data to offset 240", UI.Lines(cfg, "TrackListBox"));
 
@@ -88,11 +87,14 @@ public class ConfigTracksChartsTests
             UI.Click(cfg, "TrackReadBtn");
             Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Count == 31));
             Assert.Equal("Начало чтения текущего трека", UI.Lines(cfg, "TrackListBox")[0]);
+            UI.Click(cfg, "kml2clipboardBtn");
+            Assert.Equal(30, Clipboard.GetText().Split('\n').Count(l => l.EndsWith(",90\r") || l.EndsWith(",270\r")));
 
             // Every slot taken: the terminal refuses the allocation.
             UI.Click(cfg, "TrackWriteBtn");
             UI.Click(cfg, "TrackWriteBtn");
-            main.SendUserCommand(new List<byte> { 0xC1, 0x18, 10, 0 });
+            UI.Answer(cfg, "CertOpenFileDialog", file);
+            UI.Click(cfg, "TrackWriteDataBtn");
             Assert.True(UI.Until(() => UI.Lines(cfg, "TrackListBox").Contains(" Ошибка выделения памяти для трека - 1")));
 
             ClickUntil(cfg, "TrackEraseBtn", "TrackListBox", "Результат стирания - 00");
@@ -161,6 +163,15 @@ public class ConfigTracksChartsTests
             Assert.StartsWith("dir xp=" + x.Sum() + "     xn=0     yp=0     yn=0     zp=20     zn=0", UI.Get<Label>(cfg, "integral_lbl").Text);
             double asi = double.Parse(UI.Get<Label>(cfg, "maxASI_lbl").Text);
             Assert.InRange(asi, 0.01, 1.0);
+
+            // Export: the viewed slot's rows as CSV, a header line first.
+            string csv = Path.Combine(UI.TempDir(), "profile.csv");
+            UI.Answer(cfg, "CSVsaveFileDialog", csv);
+            UI.Click(cfg, "ExportBtn");
+            string[] rows = File.ReadAllLines(csv);
+            Assert.Equal(21, rows.Length);
+            Assert.Equal(string.Join(";", slots[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName)), rows[0]);
+            Assert.Equal(string.Join(";", slots[0].Rows[19].ItemArray), rows[20]);
 
             // A slot that holds nothing: empty graph and grid.
             UI.Click(cfg, "Profile3Btn");

@@ -29,6 +29,10 @@ static class UI
         foreach (string f in new[] { "msgid.txt", "sigid.txt", "charts.cfg", "colors.cfg", "var.txt", "atcmd.txt" })
             File.Copy(Path.Combine(Dir, f), Path.Combine(Application.StartupPath, f), true);
         Environment.CurrentDirectory = Application.StartupPath;
+        // Mono's file dialog opens in the last folder used (kept in ~/.mono/mwf_config), else in the Desktop folder,
+        // and shows an error box where there is none.
+        File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "mwf_config"));
+        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
     }
 
     /// <summary>Pumps the window messages until the condition holds or the time is up.</summary>
@@ -128,6 +132,36 @@ static class UI
         return Get<ListBox>(form, listBox).Items.Cast<object>().Select(o => o.ToString()).ToList();
     }
 
+    /// <summary>The user's answer to a form's file dialog: once it is open, the names are typed (several in quotes) and
+    /// Open/Save pressed.</summary>
+    public static void Answer(object form, string dialog, params string[] paths)
+    {
+        FileDialog d = Get<FileDialog>(form, dialog);
+        Form f = Get<Form>(d, "form");
+        EventHandler h = null;
+        h = (s, e) =>
+        {
+            if (!f.Visible) return;
+            Application.Idle -= h;
+            try
+            {
+                Get<ComboBox>(d, "fileNameComboBox").Text = paths.Length == 1 ? paths[0] : "\"" + string.Join("\" \"", paths) + "\"";
+                Get<Button>(d, "openSaveButton").PerformClick();
+            }
+            catch { f.DialogResult = DialogResult.Cancel; }
+        };
+        Application.Idle += h;
+    }
+
+    /// <summary>A new folder for a test's files: Mono's file dialog opens in the last folder used, and listing the temp
+    /// folder itself hangs it on the named pipes there.</summary>
+    public static string TempDir()
+    {
+        string d = Path.Combine(Path.GetTempPath(), "selvomex_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(d);
+        return d;
+    }
+
     public static int FreePort()
     {
         var l = new TcpListener(IPAddress.Loopback, 0);
@@ -136,6 +170,28 @@ static class UI
         l.Stop();
         return port;
     }
+}
+
+/// <summary>The history-service stand-in (stubs/HistoryService, its tests.xml) run as its own process; the program is
+/// pointed at it through selvomex.cfg, as a user does. Requests holds the paths it was asked for.</summary>
+class HistoryProcess : IDisposable
+{
+    readonly Process p;
+    public readonly List<string> Requests = new List<string>();
+
+    public HistoryProcess()
+    {
+        int port = UI.FreePort();
+        p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(UI.Dir, "HistoryService.exe") + "\" " + port)
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (Requests) Requests.Add(e.Data.Substring(e.Data.IndexOf(' ') + 1)); };
+        p.BeginOutputReadLine();
+        Assert.True(UI.Until(() => { lock (Requests) return Requests.Count > 0; }, 15000));
+        File.WriteAllText(Path.Combine(Application.StartupPath, "selvomex.cfg"), "history_service=http://127.0.0.1:" + port +
+            "\nhistory_service_new=http://127.0.0.1:" + port + "/api/Api.svc/\n");
+    }
+
+    public void Dispose() { try { p.Kill(); } catch { } }
 }
 
 /// <summary>The terminal stand-in (stubs/Terminal) run as its own process, as a user runs it.</summary>

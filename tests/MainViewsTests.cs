@@ -77,14 +77,18 @@ public class MainViewsTests
             Assert.Equal("1", Label(main, "OverflowErrLabel"));
             Assert.Equal(3, HistoryLines(m));
 
-            // the filter shows one task; back to all, nothing is written to the history twice
+            // the filter shows one task and writes only its rows to the history; back to all, nothing is written twice
             var filter = UI.Get<ComboBox>(main, "TaskFiltr");
             filter.SelectedItem = "GSM";
             Assert.True(UI.Until(() => Table(main).Count == 1));
             Assert.Equal("GSM|GSM|" + m + " two", Table(main)[0]);
+            Feed(main, Frame(main, 0x11, Text(1, "MASTER", m + " hidden")));
+            Feed(main, Frame(main, 0x11, Text(2, "GSM", m + " shown")));
+            Assert.True(UI.Until(() => Table(main).Count == 2));
             filter.SelectedItem = "Все";
-            Assert.True(UI.Until(() => Table(main).Count == 5));
-            Assert.Equal(3, HistoryLines(m));
+            Assert.True(UI.Until(() => Table(main).Count == 7));
+            Assert.Equal(4, HistoryLines(m));
+            Assert.Equal(0, HistoryLines(m + " hidden"));
 
             UI.Click(main, "ClearButton");
             Assert.True(UI.Until(() => Label(main, "AllPacketsCountLabel") == "0" && Label(main, "OverflowErrLabel") == "0"));
@@ -93,7 +97,7 @@ public class MainViewsTests
             // "only write to file": the row goes to the history only
             UI.Get<CheckBox>(main, "onlyWriteCB").Checked = true;
             Feed(main, Frame(main, 0x11, Text(4, "IO", m + " four")));
-            Assert.True(UI.Until(() => HistoryLines(m) == 4));
+            Assert.True(UI.Until(() => HistoryLines(m) == 5));
             UI.Wait(300);
             Assert.Empty(Table(main));
             UI.Get<CheckBox>(main, "onlyWriteCB").Checked = false;
@@ -201,7 +205,7 @@ public class MainViewsTests
             Assert.Equal(0, acc.yc[12], 3);
 
             // OPEN reads the rows the program wrote to xyz.csv with the chart open, and a row of the short form
-            string file = Path.Combine(Path.GetTempPath(), "xyz_" + Guid.NewGuid().ToString("N") + ".csv");
+            string file = Path.Combine(UI.TempDir(), "xyz.csv");
             using (var f = new FileStream(csv, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 f.Seek(start, SeekOrigin.Begin);
@@ -209,7 +213,8 @@ public class MainViewsTests
             }
             var view = new ACC_Chart();
             view.Show();
-            UI.Call(view, "readCsv", file);
+            UI.Answer(view, "txtOpenFileDialog", file);
+            UI.Click(view, "OPENcsv");
             Assert.Equal(14, view.x.Count);
             Assert.Equal(13, view.xc.Count);
             Assert.Equal(g, view.zc[12], 3);
@@ -225,8 +230,7 @@ public class MainViewsTests
     public void Replay_TextLogAndBinaryLogs()
     {
         var main = UI.OpenMain();
-        string dir = Path.Combine(Path.GetTempPath(), "replay_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        string dir = UI.TempDir();
         byte[] bad = Frame(main, 0x11, Text(1, "MASTER", "bad"));
         bad[bad.Length - 1] ^= 1;
         string txt = Path.Combine(dir, "day.txt");
@@ -235,7 +239,8 @@ public class MainViewsTests
             "2024-05-01 10:00:01 " + Hex(Frame(main, 0x16, B("02 00 07 0f"))).Replace(" ", ""),
             "",                                                    // a blank line is skipped
             "2024-05-01 10:00:02 " + Hex(bad).Replace(" ", "") });
-        UI.Call(main, "readTxtLog", txt);
+        UI.Answer(main, "txtOpenFileDialog", txt);
+        UI.Click(main, "txtOpenButton");
         Assert.Equal(new[] { "|CRC Error|" + Hex(bad), "GSM|.GSM_INIT_ERROR|15", "MASTER|MASTER|replay one" }, Table(main));
         Assert.Equal("01/05/24 10:00:00", UI.Get<XPTable.Models.TableModel>(main, "DebugTableModel").Rows[2].Cells[0].Text);
         Assert.Equal("1", Label(main, "CRCErrCLabel"));
@@ -246,7 +251,8 @@ public class MainViewsTests
         File.WriteAllLines(b1, new[] { "zz" }.Concat(Hex(Frame(main, 0x11, Text(3, "GPS", "bin one"))).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
         File.WriteAllLines(b2, new[] { Hex(Frame(main, 0x1B, B("04 00 07 e8 03 00 00 e4 0c 00 00 ee 0c 05 00"))).Replace(" ", "") +
             Hex(Frame(main, 0x10, B("01 00 01 41"))).Replace(" ", "") });
-        UI.Call(main, "readBinLogs", (object)new[] { b1, b2 });
+        UI.Answer(main, "txtOpenFileDialog", b1, b2);
+        UI.Click(main, "button1");
         Assert.Equal(new[] { "MASTER|DBGID_TX|A", "IO|U1,U2|e8 03 00 00 e4 0c 00 00 ee 0c 05 00 ", "GPS|GPS|bin one" }, Table(main));
         Assert.StartsWith("b1-10/", Label(main, "binOpenProgressLbl"));
         Directory.Delete(dir, true);

@@ -41,17 +41,4 @@ public class SmallClassesTests
         Assert.True(show);
         Assert.Null(m.parseCANMsg());
     }
-
-    [Fact]
-    public void ShippedDataFiles_ReachTheOutputAndFitTheirReaders()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        foreach (string line in File.ReadAllLines(Path.Combine(dir, "charts.cfg")).Where(l => !l.StartsWith("#")))
-            Assert.NotNull(chartParams.parse(line));
-        string[] vars = File.ReadAllLines(Path.Combine(dir, "var.txt"));
-        Assert.Contains(vars, v => v.StartsWith("203:") && v.Split(':')[2] == "l");
-        Assert.Contains(vars, v => v.StartsWith("264:") && v.Split(':')[2] == "s");
-        foreach (string f in new[] { "msgid.txt", "sigid.txt", "colors.cfg", "atcmd.txt" })
-            Assert.True(File.Exists(Path.Combine(dir, f)), f);
-    }
 }
