@@ -293,6 +293,7 @@ namespace SELVOMEX
                         s.Add(System.Convert.ToDouble(sdata[4]));
                     }
                 }
+                inputFile.Close();
                 // Loaded rows are appended to whatever the lists already hold.
                 this.execute_graph();
                 // Stopping the timer keeps the loaded file from being redrawn every second.

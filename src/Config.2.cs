@@ -23,13 +23,14 @@ namespace SELVOMEX
         {
 
 
+            StreamReader sr = null;
             try
             {
                 accProfile = CreateProfileTable();
                 // Загружаем и инициализируем таблицу отображения параметров конфигурации
                 typeERAMRecCB.SelectedIndex = 0;
 
-                StreamReader sr = new StreamReader(Application.StartupPath.ToString() + @"\var.txt");
+                sr = new StreamReader(Application.StartupPath.ToString() + @"\var.txt");
                 // Row i and CV_List[i] are added together, so a table row index is also the
                 // CV_List index that the click handlers use.
                 int i = 0;
@@ -59,6 +60,7 @@ namespace SELVOMEX
             }
             catch (Exception exc)
             {
+                if (sr != null) sr.Close();
                 MessageBox.Show("Ошибка чтения файла var.txt " + exc.Message.ToString(), "Внимание", MessageBoxButtons.OK);
             }
 
@@ -132,7 +134,9 @@ namespace SELVOMEX
         private void ConfigTable_CellClick(object sender, CellMouseEventArgs e)
         {
             if (e.Cell.Index == 2) GetButtonClick(e.Cell.Row.Index);
-            if (e.Cell.Index == 3) SetButtonClick(e.Cell.Row.Index);
+            if (e.Cell.Index == 3)
+                try { SetButtonClick(e.Cell.Row.Index); }
+                catch (Exception exc) { MessageBox.Show("Неверное значение параметра " + exc.Message.ToString(), "Внимание", MessageBoxButtons.OK); }
         }
         /// <summary>
         /// Builds a read request for one parameter. Ids below 64 fit in one byte. Larger ids take
@@ -178,7 +182,7 @@ namespace SELVOMEX
             }
 
             // The value is taken as typed in the value column. A value that does not convert for
-            // its type throws before anything is sent.
+            // its type throws before anything is sent, and the click shows the error.
             string s = ConfigTableModel.Rows[index].Cells[1].Text;
 
             if (CV_List[index].type == "s") // Если тип строка

@@ -293,10 +293,8 @@ namespace SELVOMEX
                                 {
                                     debug = "\t CRASH";
 
-                                    // The division is done in integers before the cast, so tenths
-                                    // are dropped. For example, 7B 00 = 123 gives 12, and the
-                                    // rounding below never changes it.
-                                    Double ASI15 = (Double)((data[pos + 2] + data[pos + 3] * 256) / 10);
+                                    // The raw value is in tenths. For example, 7B 00 = 123 gives 12.3.
+                                    Double ASI15 = (Double)(data[pos + 2] + data[pos + 3] * 256) / 10;
                                 
                                     debugSTR.Add("\t\t ASI15 - " + Math.Round((Double)ASI15,2).ToString());
 

@@ -323,7 +323,7 @@ namespace SELVOMEX
                 try
                 {
                     // The address is entered as hex. Invalid text makes the conversion throw, and
-                    // the catch returns without sending anything.
+                    // the catch shows the error without sending anything.
                     memReadAddr = Convert.ToInt64(MemAddressText.Text, 16);
                     // MemReadCount is the zero-based index of the last 128-byte block. For
                     // example, 256 bytes gives 1 (two blocks) and 300 bytes gives 2 (three
@@ -339,7 +339,7 @@ namespace SELVOMEX
                     loadMemoryPB.Step = 1;
                     send_read_mem_command(memReadAddr);
                 }
-                catch { return; }
+                catch (Exception ex) { MessageBox.Show("Ошибка чтения памяти: " + ex.Message); return; }
          }
         }
 
@@ -763,12 +763,12 @@ namespace SELVOMEX
             // Do the filters
             for (int i = i1; i < i2; i++)
             {
-                w2 = w1_prev;
+                w2 = w1;
                 w1 = w0;
                 w0 = (double)ind[i]; 
                 double s = 0;
                 s = _a0 * w0 + _a1 * w1 + _a2 * w2 - _b1 * w1_prev - _b2 * w2_prev;
-                outd[i] = w2_prev;
+                outd[i] = s;
                 w2_prev = w1_prev;
                 w1_prev = s;
             } 
@@ -1007,7 +1007,9 @@ namespace SELVOMEX
             zg1.AxisChange();
             zg1.Invalidate();
 
+            zg1.PointValueEvent -= new ZedGraphControl.PointValueHandler(MyPointValueHandler);
             zg1.PointValueEvent += new ZedGraphControl.PointValueHandler(MyPointValueHandler);
+            zg1.ZoomEvent -= new ZedGraphControl.ZoomEventHandler(MyZoomEvent);
             zg1.ZoomEvent += new ZedGraphControl.ZoomEventHandler(MyZoomEvent);
 
             pane.XAxis.Scale.MinAuto = true;
@@ -1022,7 +1024,7 @@ namespace SELVOMEX
             Profile[0] = CreateProfileTable();
             for (int i = 0; i < 250; i++)
             {
-                Profile[0].Rows.Add(new object[]{DateTime.Now.AddSeconds(i).ToString("HH:mm:ss.fff"),i,5,6,7});
+                Profile[0].Rows.Add(new object[]{i,DateTime.Now.AddSeconds(i).ToString("HH:mm:ss.fff"),i,5,6,7});
             }
 
         }

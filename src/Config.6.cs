@@ -221,7 +221,7 @@ namespace SELVOMEX
                 loadMemoryPB.Step = 1;
                 send_read_mem_command(memReadAddr);
                 }
-            catch { };
+            catch (Exception ex) { MessageBox.Show("Ошибка чтения памяти: " + ex.Message); };
         }
 
         void TrackWriteDataBtn_Click(object sender, EventArgs e)

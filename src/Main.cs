@@ -350,6 +350,7 @@ namespace SELVOMEX
                 USBreader.DataReceived += new EventHandler<EndpointDataEventArgs>(OnRxEndPointData);
                 USBreader.DataReceivedEnabled = true;
                 
+                UsbDevice.UsbErrorEvent -= OnUsbError;
                 UsbDevice.UsbErrorEvent += OnUsbError;
                 connectionDeviceTime = DateTime.MinValue;
             }
@@ -357,6 +358,7 @@ namespace SELVOMEX
             {
                 MessageBox.Show("USBDeviceConnect Ошибка подключения к устройству: " + ex.Message.ToString(), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 AddToLog(ex.ToString());
+                if (MyUsbDevice.IsOpen) MyUsbDevice.Close();
                 return false;
             }
             isConnect = true;
@@ -1072,8 +1074,7 @@ namespace SELVOMEX
                 }
                 catch (Exception)
                 {
-
-
+                    return;
                 }
             }
             else
@@ -1129,8 +1130,16 @@ namespace SELVOMEX
             return (short)(b0 + (b1 << 8));
         }
 
+        private delegate void DebugDataProcessCollback(List<byte> packet, DateTime time);
         public void DebugDataProcess(List<byte> packet, DateTime time)
         {
+            // Packets read on the USB or TCP worker thread set this form's labels and charts: they are handled on its own thread.
+            if (this.InvokeRequired)
+            {
+                DebugDataProcessCollback d = new DebugDataProcessCollback(DebugDataProcess);
+                this.Invoke(d, new object[] { packet, time });
+                return;
+            }
             Color color = System.Drawing.Color.White;
             AllPacketsCount++;
             packets_in_minute++;
@@ -3155,6 +3164,7 @@ namespace SELVOMEX
                 }
                 DebugDataProcess(package, dt);
             }
+            f.Close();
             ProcessDebugRows();
         }
 

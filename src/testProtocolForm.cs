@@ -154,8 +154,8 @@ namespace SELVOMEX
         }
 
         /// <summary>
-        /// Any network or XML error is swallowed and yields an empty or partial list. The click
-        /// handler reports an empty list as "no tests on that date".
+        /// A network or XML error is shown and yields null, which the click handler takes as no
+        /// answer. It reports an empty list as "no tests on that date".
         /// </summary>
         private List<testRes> getTests()
         {
@@ -225,8 +225,10 @@ namespace SELVOMEX
                     res.Add(t);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Ошибка получения списка тестов: " + ex.Message);
+                return null;
             }
             return res;
         }
@@ -240,6 +242,8 @@ namespace SELVOMEX
             else
             {
                 List<testRes> test = getTests();
+                if (test == null)
+                    return;
                 if (test.Count == 0)
                 {
                     MessageBox.Show("В указанную дату тестирования выбранного типа оборудования не проводилось");
@@ -259,11 +263,12 @@ namespace SELVOMEX
             string filename = Application.StartupPath + "\\protocols\\" + date.ToString("yyyy_MM_dd") + "_" + dev_type + ".pdf";
             if (!Directory.Exists(Application.StartupPath + "\\protocols\\"))
                 Directory.CreateDirectory(Application.StartupPath + "\\protocols\\");
+            FileStream pdf_file = null;
             try
             {
                 Document doc = new Document(PageSize.A4, 10, 10, 10, 0);
                 //Create a PDF file in specific path
-                PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(filename, FileMode.Create));
+                PdfWriter writer = PdfWriter.GetInstance(doc, pdf_file = new FileStream(filename, FileMode.Create));
 
                 // The font files are loaded from the program folder. A missing file throws and
                 // aborts the PDF before anything is written to it.
@@ -432,6 +437,7 @@ namespace SELVOMEX
             }
             catch (Exception ex)
             {
+                if (pdf_file != null) pdf_file.Close();
                 MessageBox.Show("Ошибка при генерации PDF: " + ex.ToString());
             }
         }

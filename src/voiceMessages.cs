@@ -46,14 +46,15 @@ namespace SELVOMEX
                     {
                         if (att.Name == "lat")
                         {
-                            msg.lat = float.Parse(att.Value);
+                            // A decimal point or comma reads the same in every culture.
+                            msg.lat = float.Parse(att.Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                             // Coordinates are stored in radians, so 90 degrees becomes about
                             // 1.5708.
                             msg.lat = msg.lat * (float)(Math.PI / 180.0f);
                         }
                         if (att.Name == "lon")
                         {
-                            msg.lon = float.Parse(att.Value);
+                            msg.lon = float.Parse(att.Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                             msg.lon = msg.lon * (float)(Math.PI / 180.0f);
                         }
                         if (att.Name == "radius") msg.radius = Convert.ToByte(att.Value);
@@ -135,10 +136,11 @@ namespace SELVOMEX
                     FileInfo fi = new FileInfo(filename);
                     String dir = fi.Directory.FullName;
                     // Recording paths are relative to the XML file's folder.
-                    WaveFileReader wav=new WaveFileReader(dir + "\\"+msg.voice_file);
-                    if (wav.WaveFormat.SampleRate!=8000) return "Файл " + msg.voice_file + " имеет неверный формат (д.б. 8кГц)";
-                    if (wav.WaveFormat.BitsPerSample != 16) return "Файл " + msg.voice_file + " имеет неверный формат (д.б. 16 бит)";
-                    if (wav.WaveFormat.Channels != 1) return "Файл " + msg.voice_file + " имеет неверный формат (д.б. mono)";
+                    WaveFileReader wav;
+                    try { wav = new WaveFileReader(dir + "\\" + msg.voice_file); } catch (Exception ex) { return "Ошибка открытия файла " + msg.voice_file + " - " + ex.ToString(); }
+                    if (wav.WaveFormat.SampleRate!=8000) { wav.Dispose(); return "Файл " + msg.voice_file + " имеет неверный формат (д.б. 8кГц)"; }
+                    if (wav.WaveFormat.BitsPerSample != 16) { wav.Dispose(); return "Файл " + msg.voice_file + " имеет неверный формат (д.б. 16 бит)"; }
+                    if (wav.WaveFormat.Channels != 1) { wav.Dispose(); return "Файл " + msg.voice_file + " имеет неверный формат (д.б. mono)"; }
                     // Rounds up to whole 320-byte blocks and always adds at least one more. For
                     // example, 1000 bytes becomes 1280 and 640 becomes 960.
                     int bytes_len = ((int)wav.Length / 320 + 1) * 320;
@@ -159,6 +161,7 @@ namespace SELVOMEX
                         }
                         addr+=2;
                     }
+                    wav.Dispose();
                 }
             }
             // End record: NaN coordinates and length 0xFFFFFFFF, with the address pointing just

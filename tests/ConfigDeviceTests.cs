@@ -54,6 +54,12 @@ public class ConfigDeviceTests
             Row(cfg, 203).Cells[1].Text = "5";
             CellClick(cfg, 203, 3);
             Assert.Equal("65535", Read(cfg, 203));
+            // a value that is no number for its type: the click tells so and nothing is written
+            Row(cfg, 3).Cells[1].Text = "abc";
+            Func<string> box = UI.AnswerBox();
+            CellClick(cfg, 3, 3);
+            Assert.StartsWith("Неверное значение параметра", box());
+            Assert.Equal("65535", Read(cfg, 3));
 
             var grid = UI.Get<DataGridView>(UI.Get<Table>(cfg, "ConfigTable"), "grid");
             UI.Get<TextBox>(cfg, "FindParamStr").Text = "СЕРВЕР";
@@ -167,6 +173,7 @@ public class ConfigDeviceTests
                 using (var w = new WaveFileWriter(Path.Combine(d, f), new WaveFormat(8000, 16, 1)))
                     for (int i = 0; i < 200; i++) w.Write(BitConverter.GetBytes((short)i), 0, 2);
             File.WriteAllText(Path.Combine(d, "bad.xml"), "<voices><voice lat=\"x\"/></voices>");
+            File.WriteAllText(Path.Combine(d, "nowav.xml"), "<voices><voice lat=\"55.75\" lon=\"37.6\" voice_file=\"c.wav\"/></voices>");
             File.WriteAllText(Path.Combine(d, "v.xml"), "<voices>" +
                 "<voice lat=\"55.75\" lon=\"37.6\" radius=\"100\" dir=\"0\" route_mask=\"1\" voice_file=\"a.wav\" prefix=\"pre.wav\"/>" +
                 "<voice lat=\"55.76\" lon=\"37.61\" radius=\"50\" dir=\"0\" route_mask=\"2\" voice_file=\"b.wav\"/>" +
@@ -176,10 +183,15 @@ public class ConfigDeviceTests
             load("bad.xml");
             Assert.StartsWith("Ошибка разбора строки 0", label.Text);
             Assert.False(UI.Get<bool>(cfg, "is_VM_Load"));
+            load("nowav.xml");
+            Assert.StartsWith("Ошибка открытия файла c.wav", label.Text);
 
-            // loaded twice: the second load gives the same
+            // loaded twice: the second load, where a decimal comma is the culture's, gives the same
             load("v.xml");
-            load("v.xml");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try { load("v.xml"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
             // prefix and three messages, 5 records of 20 bytes; 3 recordings (a repeated one is stored once) of 400 -> 640 bytes
             Assert.Equal("Сообщений - 4 размер - 2020", label.Text);
             var log = List(cfg, "FWareListBox");

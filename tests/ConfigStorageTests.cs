@@ -370,6 +370,7 @@ public class ConfigStorageTests
             p.AddRange(new byte[] { 0x34, 0x20, 0x94, 30 << 3 | 1, 0x02, 0x01, 0x03, 0, 0x04, 0 });
             p.AddRange(System.Text.Encoding.ASCII.GetBytes("ABCDEFGHIJKLMNOPQRSTUVWX"));
             p.AddRange(new byte[] { 0xC1, 6 << 3 | 1, 0x01, 0xFF, 0xFF, 0x10, 0x00, 0x05 });
+            p.AddRange(new byte[] { 0x81, 3 << 3 | 1, 0x7B, 0x00, 0x09 });
             p.AddRange(new byte[] { 0xFF, 2 << 3 | 3, 0xAA, 0xBB });
             p.AddRange(new byte[] { 0xC4, 14 << 3 | 4 | 1, 1, 0xDE, 0xAD, 0xBE, 0xEF });
             p.AddRange(System.Text.Encoding.ASCII.GetBytes("HardFault!"));
@@ -383,7 +384,8 @@ public class ConfigStorageTests
             s.Cfg.ProcessUserData(Frame(s.Main, ack));
             Assert.Equal(new[] { "[" + Local(1700000000) + "]", "\t IGN_ON", "\t RESTART", "\t\t HW - 102", "\t\t SW - 03", "\t\t SWMinor - 04",
                 "\t\t Hash - ABCDEFGHIJKLMNOPQRSTUVWX", "\t ROLLOVER", "\t\t Reason - SLOW_ROLLOVER", "\t\t Rate = -1", "\t\t Angle = 16",
-                "\t\t Time (ms) = 500", "==UNKNOWN TYPE - 511 LEN - 2", "\t EXCEPTION_INFO", "\t\t RCCCSR - deadbeef", "\t\t EXC - HardFault!",
+                "\t\t Time (ms) = 500", "\t CRASH", "\t\t ASI15 - " + 12.3, "\t\t Type - crashFront", "\t\t Type - crashRear",
+                "==UNKNOWN TYPE - 511 LEN - 2", "\t EXCEPTION_INFO", "\t\t RCCCSR - deadbeef", "\t\t EXC - HardFault!",
                 "\t\t FRAME - " + string.Concat(Enumerable.Range(0, 32).Select(i => i.ToString("x2"))), "==CRC Error",
                 "==Length Error", "\t IGN_OFF", "==To small packet",
                 "SLOW_ROLLOVER - 1", "FAST_ROLLOVER - 0", "SLOW_PRE_ROLLOVER - 0", "FAST_PRE_ROLLOVER - 0", "RESET - 1" }, s.Lines("ERALogLB"));

@@ -204,6 +204,12 @@ public class ConfigTestPageTests
             Assert.Equal(2, count("Приемку"));
             Assert.Equal(1, count("Возврат"));
             reader.Close();
+
+            // the service gone: the user is told so, not that the day had no tests
+            history.Dispose();
+            Func<string> box = UI.AnswerBox();
+            UI.Click(form, "getTestButton");
+            Assert.StartsWith("Ошибка получения списка тестов", box());
             UI.Close(form);
             UI.Close(cfg, main);
         }

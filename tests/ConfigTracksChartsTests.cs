@@ -209,6 +209,23 @@ public class ConfigTracksChartsTests
     }
 
     [Fact]
+    public void Cfc60Filter_TwoPoleRecurrenceFromRest()
+    {
+        Main main = UI.OpenMain();
+        Config cfg = UI.OpenConfig(main);
+        cfg.ab_calculate();
+        // y[i] = a0 x[i] + a1 x[i-1] + a2 x[i-2] - b1 y[i-1] - b2 y[i-2] (SAE J211), on a step
+        var x = new List<double> { 0, 1, 1, 1, 1, 1 };
+        var y = new double[x.Count];
+        for (int i = 0; i < x.Count; i++)
+            y[i] = cfg.a0 * x[i] + (i > 0 ? cfg.a1 * x[i - 1] - cfg.b1 * y[i - 1] : 0) + (i > 1 ? cfg.a2 * x[i - 2] - cfg.b2 * y[i - 2] : 0);
+        List<double> f = cfg.cfc60_calc2(x, 0, x.Count);
+        for (int i = 0; i < x.Count; i++)
+            Assert.Equal(y[i], f[i], 12);
+        UI.Close(cfg, main);
+    }
+
+    [Fact]
     public void CanList_NewRowsOnEachClick_AndLogFile()
     {
         string script = TerminalProcess.Script(

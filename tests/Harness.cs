@@ -153,6 +153,23 @@ static class UI
         Application.Idle += h;
     }
 
+    /// <summary>The user's answer to the next message box: once it shows, it is closed; the call returned gives its text.</summary>
+    public static Func<string> AnswerBox()
+    {
+        string text = null;
+        EventHandler h = null;
+        h = (s, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+            if (box == null) return;
+            Application.Idle -= h;
+            text = Get<string>(box, "msgbox_text");
+            box.Close();
+        };
+        Application.Idle += h;
+        return () => text;
+    }
+
     /// <summary>A new folder for a test's files: Mono's file dialog opens in the last folder used, and listing the temp
     /// folder itself hangs it on the named pipes there.</summary>
     public static string TempDir()
@@ -191,7 +208,7 @@ class HistoryProcess : IDisposable
             "\nhistory_service_new=http://127.0.0.1:" + port + "/api/Api.svc/\n");
     }
 
-    public void Dispose() { try { p.Kill(); } catch { } }
+    public void Dispose() { try { p.Kill(); p.WaitForExit(); } catch { } }
 }
 
 /// <summary>The terminal stand-in (stubs/Terminal) run as its own process, as a user runs it.</summary>
