@@ -306,14 +306,14 @@ namespace SELVOMEX
                             }
                         }
                         // Each track block acknowledgement triggers the next block until
-                        // Cert_pointer reaches the end of the file. Write errors are shown in the
-                        // firmware list, while progress goes to the track list.
+                        // Cert_pointer reaches the end of the file. Write errors and progress go
+                        // to the track list.
                         if (varId == 0x119)
                         {
                             int trackResult = packet[index - 2];
                             if (trackResult != 0)
                             {
-                                this.FWareListBox.Items.Add("Ошибка записи трека - " + trackResult.ToString());
+                                this.TrackListBox.Items.Add("Ошибка записи трека - " + trackResult.ToString());
                             }
                             else if (this.Cert_pointer < this.Cert_file.Length)
                             {

@@ -114,15 +114,14 @@ namespace SELVOMEX
 
 
         /// <summary>
-        /// Expects hex bytes separated by single spaces, each from 00 to FF. Any other token,
-        /// including the empty one left by a double space, makes Convert.ToByte throw out of this
-        /// handler.
+        /// Expects hex bytes separated by spaces, each from 00 to FF; a double or trailing space is
+        /// skipped. Any other token makes Convert.ToByte throw out of this handler.
         /// </summary>
         void SendHexDataBtn_Click(object sender, EventArgs e)
         {
             string str = PacketToSendTB.Text;
             string[] strarr;
-            strarr = str.Split(' ');
+            strarr = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] bytearr = new byte[strarr.Length];
             List<byte> bytearray = new List<byte>();
             for (int i = 0; i < strarr.Length; i++)

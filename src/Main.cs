@@ -2794,6 +2794,8 @@ namespace SELVOMEX
         
         private void Main_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // Rows still waiting for the timer (stopped by "Обновлять" or a disconnect) go to the history file.
+            ProcessDebugRows();
             SaveCfgFile();
             if (StartTCPcheckBox.Checked==true)
               StopTCPListen();

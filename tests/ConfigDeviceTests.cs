@@ -270,7 +270,7 @@ public class ConfigDeviceTests
             hex.Text = "7E 01 00 07 85 78 56 34 12 55";    // write 0x12345678 to parameter 5
             UI.Click(cfg, "SendHexDataBtn");
             UI.Wait(300);
-            hex.Text = "7E 01 00 03 05 2A";                // read parameter 5
+            hex.Text = "7E 01 00 03  05 2A ";              // read parameter 5, typed with a double and a trailing space
             UI.Click(cfg, "SendHexDataBtn");
             Assert.True(UI.Until(() => Row(cfg, 5).Cells[1].Text == "305419896"));
             UI.Close(cfg, main);

@@ -109,7 +109,12 @@ public class MainViewsTests
             Assert.True(UI.Until(() => Table(main).Count == 1));
             Assert.Equal("MASTER|ST GPS OK|", Table(main)[0]);
             Assert.Equal(Color.Orange.ToArgb(), rows[0].BackColor.ToArgb());
+
+            // "Обновлять" unticked: the row waits, and closing the program still writes it to the history
+            UI.Get<CheckBox>(main, "UpdateTableCheckBox").Checked = false;
+            Feed(main, Frame(main, 0x11, Text(1, "ST GPS OK", m + " last")));
             UI.Close(main);
+            Assert.Equal(1, HistoryLines(m + " last"));
         }
     }
 
