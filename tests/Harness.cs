@@ -132,41 +132,45 @@ static class UI
         return Get<ListBox>(form, listBox).Items.Cast<object>().Select(o => o.ToString()).ToList();
     }
 
+    /// <summary>Runs the user's step once, when the window that find gives is shown (the modal loop goes idle).</summary>
+    static void WhenShown(Func<Form> find, Action<Form> step)
+    {
+        EventHandler h = null;
+        h = (s, e) =>
+        {
+            Form f = find();
+            if (f == null || !f.Visible) return;
+            Application.Idle -= h;
+            step(f);
+        };
+        Application.Idle += h;
+    }
+
     /// <summary>The user's answer to a form's file dialog: once it is open, the names are typed (several in quotes) and
     /// Open/Save pressed.</summary>
     public static void Answer(object form, string dialog, params string[] paths)
     {
         FileDialog d = Get<FileDialog>(form, dialog);
-        Form f = Get<Form>(d, "form");
-        EventHandler h = null;
-        h = (s, e) =>
+        WhenShown(() => Get<Form>(d, "form"), f =>
         {
-            if (!f.Visible) return;
-            Application.Idle -= h;
             try
             {
                 Get<ComboBox>(d, "fileNameComboBox").Text = paths.Length == 1 ? paths[0] : "\"" + string.Join("\" \"", paths) + "\"";
                 Get<Button>(d, "openSaveButton").PerformClick();
             }
             catch { f.DialogResult = DialogResult.Cancel; }
-        };
-        Application.Idle += h;
+        });
     }
 
     /// <summary>The user's answer to the next message box: once it shows, it is closed; the call returned gives its text.</summary>
     public static Func<string> AnswerBox()
     {
         string text = null;
-        EventHandler h = null;
-        h = (s, e) =>
+        WhenShown(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible), box =>
         {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-            if (box == null) return;
-            Application.Idle -= h;
             text = Get<string>(box, "msgbox_text");
             box.Close();
-        };
-        Application.Idle += h;
+        });
         return () => text;
     }
 

@@ -182,24 +182,27 @@ public class MainViewsTests
         for (int i = 0; i < 12; i++) lines.Add("20 bytes 4 \"XYZ CFC60\" 00 00 55 05 00 00");   // 1 g along y
         using (new TerminalProcess("usb", 0, TerminalProcess.Script(lines.ToArray())))
         {
-            // As under a debugger, a control touched off its own thread throws: the packets come on the USB reader's.
-            Control.CheckForIllegalCrossThreadCalls = true;
             var main = UI.OpenMain();
             UI.Click(main, "Acc_Chart_Btn");
             var acc = UI.Get<ACC_Chart>(main, "accChart");
-            UI.ConnectUsb(main);
-            Assert.True(UI.Until(() => acc.x.Count == 12));
             double g = 0x555 * 24.0 / 32768;
-            Assert.Equal(g, acc.y[11], 6);
-            Assert.Equal(0, acc.x[11], 6);
-            var pane = UI.Get<ZedGraph.ZedGraphControl>(acc, "zedGraph").GraphPane;
-            Assert.True(UI.Until(() => pane.CurveList.Count == 3 && pane.CurveList[1].Points.Count == 12, 3000));
+            // As under a debugger, a control touched off its own thread throws: the packets come on the USB reader's.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                UI.ConnectUsb(main);
+                Assert.True(UI.Until(() => acc.x.Count == 12));
+                Assert.Equal(g, acc.y[11], 6);
+                Assert.Equal(0, acc.x[11], 6);
+                var pane = UI.Get<ZedGraph.ZedGraphControl>(acc, "zedGraph").GraphPane;
+                Assert.True(UI.Until(() => pane.CurveList.Count == 3 && pane.CurveList[1].Points.Count == 12, 3000));
 
-            // min/max labels keep the widest range until "clr"
-            Assert.Equal("maxX - 3.00", Label(main, "maxXLabel"));
-            Assert.Equal("minX - -3.00", Label(main, "minXlbl"));
-            Assert.Equal("maxASI - 0.63", Label(main, "ASI_label"));
-            Control.CheckForIllegalCrossThreadCalls = false;
+                // min/max labels keep the widest range until "clr"
+                Assert.Equal("maxX - 3.00", Label(main, "maxXLabel"));
+                Assert.Equal("minX - -3.00", Label(main, "minXlbl"));
+                Assert.Equal("maxASI - 0.63", Label(main, "ASI_label"));
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             UI.Click(main, "asiClrBtn");
             Assert.Equal("maxX - ", Label(main, "maxXLabel"));
             Feed(main, Frame(main, 0x13, B("04 06 58 20 41 58 49 53 00 f8 00 08")));
