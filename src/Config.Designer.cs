@@ -1380,9 +1380,9 @@ namespace SELVOMEX
             this.tstClearBtn.Text = "Очистить";
             this.tstClearBtn.UseVisualStyleBackColor = true;
             this.tstClearBtn.Click += new System.EventHandler(this.tstClearBtn_Click);
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
+            this.InitializeFirmwareMemoryEramPages();
+            this.InitializeBlackBoxTracksProfilesPages();
+            this.InitializeStateParametersPages();
         }
 
         #endregion

@@ -1,6 +1,6 @@
 namespace SELVOMEX
 {
-    // Type of Config's field MItest (Config.6.cs), which nothing reads or writes.
+    // Type of Config's field MItest (Config.TestAndBlackBoxFiles.cs), which nothing reads or writes.
     class Invoker
     {
     }

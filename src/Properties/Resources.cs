@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace SELVOMEX.Properties
 {
-    // The status tab's lamp images (Config.4.cs): blank placeholders standing in for the original art.
+    // The status tab's lamp images (Config.DeviceReplies.cs): blank placeholders standing in for the original art.
     internal class Resources
     {
         internal static Bitmap norm

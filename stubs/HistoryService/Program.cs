@@ -1,5 +1,5 @@
 // Stand-in for the production-test history web service, written from the program's callers
-// (testProtocolForm.cs, Config.9.cs). An HTTP server on 127.0.0.1 (port from the first argument,
+// (testProtocolForm.cs, Config.TestHistory.cs). An HTTP server on 127.0.0.1 (port from the first argument,
 // default 8099) that answers under both addresses the program builds, the old ASMX path
 // /TestServer/Service1.asmx/<method> and the new base /api/Api.svc/<method>:
 //   getProductTypes                  <string>type1;type2</string> ("error" when there is none)

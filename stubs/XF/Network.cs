@@ -1,4 +1,4 @@
-// Stand-in for the XF network library, written from the program's callers (Main.cs, Config.6.cs):
+// Stand-in for the XF network library, written from the program's callers (Main.cs, Config.TestAndBlackBoxFiles.cs):
 // asynchronous TCP over System.Net.Sockets with only the members the program uses.
 // Every callback comes on a worker thread; the program marshals to the UI itself.
 using System;

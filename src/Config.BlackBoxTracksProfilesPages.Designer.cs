@@ -2,7 +2,7 @@ namespace SELVOMEX
 {
     public partial class Config : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart3()
+        private void InitializeBlackBoxTracksProfilesPages()
         {
             ERAMFormatButton.Click += new System.EventHandler(this.ERAMFormatButton_Click);
             // 

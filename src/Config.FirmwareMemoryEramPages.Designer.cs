@@ -2,7 +2,7 @@ namespace SELVOMEX
 {
     public partial class Config : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart2()
+        private void InitializeFirmwareMemoryEramPages()
         {
             tstAccBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             tstAccBtn.Location = new System.Drawing.Point(13, 266);

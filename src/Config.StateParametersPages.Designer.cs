@@ -2,7 +2,7 @@ namespace SELVOMEX
 {
     public partial class Config : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart4()
+        private void InitializeStateParametersPages()
         {
             // 
             // O1_pictureBox
