@@ -32,7 +32,7 @@ namespace SELVOMEX
             XmlNodeList voices;
             UInt32 addr;
             int indx;
-            TVoiceMsg prefix;
+            TVoiceMsg endRecord;
 
             try { doc.Load(filename); } catch (Exception ex) { return ex.ToString(); }
             voices = doc.GetElementsByTagName("voice");
@@ -76,7 +76,7 @@ namespace SELVOMEX
                 if (string.IsNullOrEmpty(msg.prefix_file))
                 {
                     // 255 in prefix_id means the message has no prefix.
-                    msg.prefix_id = (Byte)255;
+                    msg.prefix_id = 255;
                 }
                 else
                 {
@@ -166,16 +166,16 @@ namespace SELVOMEX
             }
             // End record: NaN coordinates and length 0xFFFFFFFF, with the address pointing just
             // past the last audio byte.
-            prefix = new TVoiceMsg();
-            prefix.lat    = float.NaN;
-            prefix.lon    = float.NaN;
-            prefix.addr   = addr;
-            prefix.len    = 0xFFFFFFFF;
-            prefix.dir = 255;
-            prefix.route_mask=255;
-            prefix.prefix_id=255;
-            prefix.radius = 0xFF;
-            voiceMsgs.Add(prefix);
+            endRecord = new TVoiceMsg();
+            endRecord.lat    = float.NaN;
+            endRecord.lon    = float.NaN;
+            endRecord.addr   = addr;
+            endRecord.len    = 0xFFFFFFFF;
+            endRecord.dir = 255;
+            endRecord.route_mask=255;
+            endRecord.prefix_id=255;
+            endRecord.radius = 0xFF;
+            voiceMsgs.Add(endRecord);
             
 
             addr = 0;
@@ -185,7 +185,7 @@ namespace SELVOMEX
             {
 
 
-                byte[] b = new byte[4];
+                byte[] b;
                 // Fields are written in the machine's byte order, in this sequence: lat, lon,
                 // addr, len, radius, dir, prefix_id, route_mask.
                 b  = BitConverter.GetBytes(msg.lat);
