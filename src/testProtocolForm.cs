@@ -49,15 +49,15 @@ namespace SELVOMEX
             /// try_number 1 and its own failed_tests. The list must not be empty, since the
             /// no-success branch reads element 0.
             /// </summary>
-            public static testRes glueTests(List<testRes> obj_tests)
+            public static testRes glueTests(List<testRes> attempts)
             {
-                if (obj_tests.Count == 1)
-                    return obj_tests[0];
+                if (attempts.Count == 1)
+                    return attempts[0];
                 // The first successful attempt in list order becomes the result. Its fields are
                 // overwritten in place, so the shared testRes object in the caller's list is
                 // changed too.
                 testRes res = null;
-                foreach (testRes t in obj_tests)
+                foreach (testRes t in attempts)
                 {
                     if (t.success)
                     {
@@ -69,8 +69,8 @@ namespace SELVOMEX
                 {
                     // Example: two failures then one success gives try_number 3 and shows the
                     // first failure's test names.
-                    res.try_number = obj_tests.Count;
-                    foreach (testRes t in obj_tests)
+                    res.try_number = attempts.Count;
+                    foreach (testRes t in attempts)
                     {
                         // Only the first failed attempt's names are kept, matching the "not passed
                         // on the first try" column; later failures are dropped.
@@ -85,8 +85,8 @@ namespace SELVOMEX
                 {
                     // With no success the first attempt stands for the device. Its failed_tests
                     // keeps that attempt's own list and the row is marked as a return.
-                    res = obj_tests[0];
-                    res.try_number = obj_tests.Count;
+                    res = attempts[0];
+                    res.try_number = attempts.Count;
                 }
                 return res;
             }
@@ -142,8 +142,8 @@ namespace SELVOMEX
                     if (all == "error") all = "";
                     // Types come as one ';'-separated string inside the first "string" element.
                     // Empty segments are dropped.
-                    string[] all_tests = all.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string s in all_tests)
+                    string[] types = all.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string s in types)
                         res.Add(s);
                 }
             }
@@ -383,31 +383,31 @@ namespace SELVOMEX
                         continue;
                     List<testRes> tests = testRes.getTestByIMEI(test, test[i].imei);
                     imeis.Add(test[i].imei);
-                    testRes all = testRes.glueTests(tests);
+                    testRes merged = testRes.glueTests(tests);
 
-                    c = new PdfPCell(new Phrase(all.code, header_font));
+                    c = new PdfPCell(new Phrase(merged.code, header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
 
-                    c = new PdfPCell(new Phrase(all.imei, header_font));
+                    c = new PdfPCell(new Phrase(merged.imei, header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
 
                     // The time is shown only for a passed device. The value read from XML is
                     // treated as UTC and converted to local time.
-                    c = new PdfPCell(new Phrase((all.success) ? all.success_test_time.ToLocalTime().ToString("HH:mm:ss") : "", header_font));
+                    c = new PdfPCell(new Phrase((merged.success) ? merged.success_test_time.ToLocalTime().ToString("HH:mm:ss") : "", header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
 
-                    c = new PdfPCell(new Phrase(all.try_number.ToString(), header_font));
+                    c = new PdfPCell(new Phrase(merged.try_number.ToString(), header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
 
-                    c = new PdfPCell(new Phrase(all.failed_tests, header_font));
+                    c = new PdfPCell(new Phrase(merged.failed_tests, header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
@@ -417,7 +417,7 @@ namespace SELVOMEX
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
 
-                    c = new PdfPCell(new Phrase((all.success) ? "Приемку прошел" : "Возврат", header_font));
+                    c = new PdfPCell(new Phrase((merged.success) ? "Приемку прошел" : "Возврат", header_font));
                     c.VerticalAlignment = Element.ALIGN_MIDDLE;
                     c.HorizontalAlignment = Element.ALIGN_CENTER;
                     tableLayout.AddCell(c);
