@@ -66,8 +66,7 @@ namespace SELVOMEX
         {
             // Copies the profile rows into a new table so that ShowGraph works on its own table,
             // not on accProfile.
-            DataTable dt = new DataTable();
-            dt = CreateProfileTable();
+            DataTable dt = CreateProfileTable();
 
             for (int i = 0; i < accProfile.Rows.Count; i++)
             {
@@ -120,9 +119,7 @@ namespace SELVOMEX
         void SendHexDataBtn_Click(object sender, EventArgs e)
         {
             string str = PacketToSendTB.Text;
-            string[] strarr;
-            strarr = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            byte[] bytearr = new byte[strarr.Length];
+            string[] strarr = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             List<byte> bytearray = new List<byte>();
             for (int i = 0; i < strarr.Length; i++)
                 bytearray.Add(Convert.ToByte(strarr[i], 16));
@@ -437,8 +434,7 @@ namespace SELVOMEX
                 {
                     PacketParseLB.Items.Add("Уровень сигнала GSM: " + tp.GSMData.GSMStrength.ToString());
                     PacketParseLB.Items.Add("Уровень сигнала WiFi: " + tp.GSMData.WiFiStrength.ToString());
-                    List<CellIDinfo> ls = new List<CellIDinfo>();
-                    ls = tp.GSMData.Cells;
+                    List<CellIDinfo> ls = tp.GSMData.Cells;
                     if (ls != null)
                     {
                         PacketParseLB.Items.Add("Информация по базовым станциям");
@@ -494,9 +490,8 @@ namespace SELVOMEX
             StringBuilder sb = new StringBuilder();
             StringWriter wr = new StringWriter(sb, CultureInfo.InvariantCulture);
             serializer.Serialize(wr, bbdata);
-            string s = sb.ToString();
 
-            System.IO.File.WriteAllText(BBsaveFileDialog.FileName, s);
+            System.IO.File.WriteAllText(BBsaveFileDialog.FileName, sb.ToString());
 
         }
 
@@ -676,8 +671,8 @@ namespace SELVOMEX
         void setMICSPKbtn_Click(object sender, EventArgs e)
         {
             List<byte> ls = new List<byte>();
-            ls.Add((Convert.ToByte(0)));
-            ls.Add((Convert.ToByte(0x08)));
+            ls.Add(0);
+            ls.Add(0x08);
             // Convert.ToByte(bool) gives 1 or 0. The command is 0, 0x08, amplifier flag, mic
             // level; a level above 255 throws OverflowException.
             ls.Add((Convert.ToByte(MainForm.micAmp)));
@@ -688,9 +683,9 @@ namespace SELVOMEX
         void getMIKSPK_Click(object sender, EventArgs e)
         {
             List<byte> ls = new List<byte>();
-            ls.Add((Convert.ToByte(0)));
+            ls.Add(0);
             // Command 0, 0x0A sends no arguments.
-            ls.Add((Convert.ToByte(0x0A)));
+            ls.Add(0x0A);
             MainForm.SendCommandPaketType4(ls);
         }
 
@@ -710,8 +705,8 @@ namespace SELVOMEX
             // IGN control: 0xC0 0xFF, then 1 for on or 0 for off, then 0.
             lb.Add(0xC0);
             lb.Add(0xFF);
-            lb.Add((Convert.ToByte(0x01)));
-            lb.Add((Convert.ToByte(0x00)));
+            lb.Add(0x01);
+            lb.Add(0x00);
             MainForm.SendUserCommand(lb);
         }
         void ign_off_cmd()
@@ -719,8 +714,8 @@ namespace SELVOMEX
             List<byte> lb = new List<byte>();
             lb.Add(0xC0);
             lb.Add(0xFF);
-            lb.Add((Convert.ToByte(0x00)));
-            lb.Add((Convert.ToByte(0x00)));
+            lb.Add(0x00);
+            lb.Add(0x00);
             MainForm.SendUserCommand(lb);
         }
 
@@ -825,7 +820,7 @@ namespace SELVOMEX
 
             // учет поправки на наклон
             if(driveStyleXkoef.Value!=0)
-                for (int i = 0; i < xm.Count; i++) xm[i]=xm[i]-(double)((double)driveStyleXkoef.Value * 24/32768);
+                for (int i = 0; i < xm.Count; i++) xm[i]=xm[i]-(double)driveStyleXkoef.Value * 24/32768;
             
             
 
