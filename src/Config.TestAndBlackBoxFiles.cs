@@ -253,8 +253,8 @@ namespace SELVOMEX
             msb |= 0x80;
             bytearray.Add(msb);
             bytearray.Add((byte)(addr % 256));
-            UInt16 dl = Convert.ToUInt16(Cert_file.Length);
-            byte[] bytelength = BitConverter.GetBytes(dl);
+            UInt16 length = Convert.ToUInt16(Cert_file.Length);
+            byte[] bytelength = BitConverter.GetBytes(length);
             bytearray.Add(bytelength[0]);
             bytearray.Add(bytelength[1]);
 
@@ -279,8 +279,8 @@ namespace SELVOMEX
             bytearray.Add(Convert.ToByte(track_slot_num));
             // The offset is taken before the loop advances the pointer, so it marks where this
             // chunk starts.
-            UInt16 os = Convert.ToUInt16(Cert_pointer);
-            byte[] byteos = BitConverter.GetBytes(os);
+            UInt16 offset = Convert.ToUInt16(Cert_pointer);
+            byte[] byteos = BitConverter.GetBytes(offset);
             bytearray.Add(byteos[0]);
             bytearray.Add(byteos[1]);
             for (int i = 0; i < 240; i++)
@@ -384,17 +384,17 @@ namespace SELVOMEX
                 int d5;
                 if (tp.IOData.getDigitInputValue(6)) d5 = 1;
                 else d5 = 0;
+                int d6;
+                if (tp.IOData.getDigitInputValue(7)) d6 = 1;
+                else d6 = 0;
                 int era;
-                if (tp.IOData.getDigitInputValue(7)) era = 1;
+                if (tp.IOData.getDigitInputValue(8)) era = 1;
                 else era = 0;
                 int af;
-                if (tp.IOData.getDigitInputValue(8)) af = 1;
+                if (tp.IOData.getDigitInputValue(9)) af = 1;
                 else af = 0;
-                int sm;
-                if (tp.IOData.getDigitInputValue(9)) sm = 1;
-                else sm = 0;
 
-                PacketParseLB.Items.Add("\t" + ign + "     " + d1 + "    " + d2 + "     " + d3 + "     " + d4 + "     " + d5 + "     " + era + "      " + af + "      " + sm + " ");
+                PacketParseLB.Items.Add("\t" + ign + "     " + d1 + "    " + d2 + "     " + d3 + "     " + d4 + "     " + d5 + "     " + d6 + "      " + era + "      " + af + " ");
                 if (tp.IOData.getDigitInputValue(3)) PacketParseLB.Items.Add("IGN: Вкл.");
                     else PacketParseLB.Items.Add("IGN: Выкл.");
 
@@ -434,11 +434,11 @@ namespace SELVOMEX
                 {
                     PacketParseLB.Items.Add("Уровень сигнала GSM: " + tp.GSMData.GSMStrength.ToString());
                     PacketParseLB.Items.Add("Уровень сигнала WiFi: " + tp.GSMData.WiFiStrength.ToString());
-                    List<CellIDinfo> ls = tp.GSMData.Cells;
-                    if (ls != null)
+                    List<CellIDinfo> cells = tp.GSMData.Cells;
+                    if (cells != null)
                     {
                         PacketParseLB.Items.Add("Информация по базовым станциям");
-                        foreach (CellIDinfo cell in ls)
+                        foreach (CellIDinfo cell in cells)
                         {
                             PacketParseLB.Items.Add("MCC - " + cell.MCC.ToString() + "  MNC - " + cell.MNC.ToString() + "  LAC - " + cell.LAC.ToString() + "  CellID - " + cell.CellID.ToString());
                         }
@@ -747,12 +747,12 @@ namespace SELVOMEX
                     // the new period counts from now.
                     sleepTestTimer.Stop();
                     Random rnd = new Random();
-                    int rs = 0;
+                    int randomSeconds = 0;
                     if (random60_cb.Checked)
-                        rs = rnd.Next(60);
+                        randomSeconds = rnd.Next(60);
                     // On-time is the set seconds plus, optionally, a random 0..59 s. For example,
                     // 30 s plus a random 12 gives an interval of 42000 ms.
-                    sleepTestTimer.Interval = ((int)SleepTestOnTime.Value + rs) * 1000;
+                    sleepTestTimer.Interval = ((int)SleepTestOnTime.Value + randomSeconds) * 1000;
                     sleepTestTimer.Start();
                 }
                 else
@@ -778,8 +778,8 @@ namespace SELVOMEX
             {
                 list.Add(i, data[i]);
             }
-            LineItem sx = pane.AddCurve(text, list, color, SymbolType.Circle);
-            sx.IsY2Axis = axis2;
+            LineItem curve = pane.AddCurve(text, list, color, SymbolType.Circle);
+            curve.IsY2Axis = axis2;
             zedGraph.AxisChange();
             zedGraph.Invalidate();
         }
