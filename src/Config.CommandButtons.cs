@@ -193,7 +193,7 @@ namespace SELVOMEX
             MainForm.SendUserCommand(userData);
         }
 
-        // Pairing chosen: 0x116 (next to the firmware write 0x115) erases the firmware area, 0x117 the voice-message flash.
+        // 0x116 (next to the firmware write 0x115) erases the firmware area, 0x117 the voice-message flash.
         void FormatFWareBtn_Click(object sender, EventArgs e)
         {
             send_exec_cmd(0x116);
@@ -230,9 +230,9 @@ namespace SELVOMEX
         /// </summary>
         void copy_list_to_clipboard(ListBox lb)
         {
-            string tm = "";
-            for (int i = 0; i < lb.Items.Count; i++) tm += lb.Items[i].ToString() + "\r\n";
-            if (tm != "") Clipboard.SetDataObject(tm);
+            string text = "";
+            for (int i = 0; i < lb.Items.Count; i++) text += lb.Items[i].ToString() + "\r\n";
+            if (text != "") Clipboard.SetDataObject(text);
         }
 
         private void скопироватьВсеToolStripMenuItem_Click(object sender, EventArgs e)
