@@ -30,7 +30,7 @@ namespace SELVOMEX
         {
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(HistoryUrl(method));
             webRequest.Method = "GET";
-            string xml = "";
+            string xml;
             HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
             using (Stream response = webResponse.GetResponseStream())
             {
