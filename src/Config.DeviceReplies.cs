@@ -196,8 +196,7 @@ namespace SELVOMEX
                                 // push Value past Maximum, which would throw.
                                 if (this.loadMemoryPB.Value < this.loadMemoryPB.Maximum)
                                 {
-                                    ProgressBar progressBar = this.loadMemoryPB;
-                                    progressBar.Value++;
+                                    this.loadMemoryPB.Value++;
                                 }
                                 this.memRWListBox.Items.Add(this.fileToMemoryPointer.ToString());
                                 // The next block is sent while file data remains. fileToMemEnding
@@ -205,12 +204,12 @@ namespace SELVOMEX
                                 // end; after that the upload is reported as finished.
                                 if (this.fileToMemoryPointer < this.fileToMemory.Length)
                                 {
-                                    this.send_write_mem_command((long)(this.memWriteAddr + this.fileToMemoryPointer));
+                                    this.send_write_mem_command(this.memWriteAddr + this.fileToMemoryPointer);
                                 }
                                 else if (this.fileToMemEnding)
                                 {
                                     this.fileToMemEnding = false;
-                                    this.send_write_mem_command((long)(this.memWriteAddr + this.fileToMemoryPointer));
+                                    this.send_write_mem_command(this.memWriteAddr + this.fileToMemoryPointer);
                                 }
                                 else
                                 {
@@ -396,9 +395,8 @@ namespace SELVOMEX
                             // the next block until MemReadCount runs out.
                             if (this.MemReadCount > 0)
                             {
-                                this.memReadAddr += (long) 0x80L;
-                                ProgressBar progressBar = this.loadMemoryPB;
-                                progressBar.Value++;
+                                this.memReadAddr += 0x80L;
+                                this.loadMemoryPB.Value++;
                                 this.send_read_mem_command(this.memReadAddr);
                                 this.MemReadCount--;
                             }
@@ -427,10 +425,9 @@ namespace SELVOMEX
                             if (packet[index] == 0)
                             {
                                 this.lastNum = 0;
-                                List<byte> vdata = new List<byte>();
                                 // The record area runs from after the status byte to before the
                                 // checksum.
-                                vdata = packet.GetRange(index + 1, dataLength - 1);
+                                List<byte> vdata = packet.GetRange(index + 1, dataLength - 1);
                                 int pos = 0;
                                 int cntr = 0;
                                 // A header cut off at the chunk end is dropped like a record
@@ -483,9 +480,8 @@ namespace SELVOMEX
                                         pos++;
                                     }
                                 }
-                                System.Windows.Forms.Label recWritedLabel = this.RecWritedLabel;
                                 int recWrited = Convert.ToInt32(this.RecWritedLabel.Text) + cntr;
-                                recWritedLabel.Text = recWrited.ToString();
+                                this.RecWritedLabel.Text = recWrited.ToString();
                                 this.bbToRead -= cntr;
                                 this.bbreaded_blocks++;
                                 // Reading goes on while records remain or "read all" is ticked.
@@ -869,9 +865,8 @@ namespace SELVOMEX
                                     {
                                         this.parseLogRec(recordData);
                                     }
-                                    System.Windows.Forms.Label eramRecReaded = this.EramRecReaded;
                                     int eramReaded = Convert.ToInt32(this.EramRecReaded.Text) + 1;
-                                    eramRecReaded.Text = eramReaded.ToString();
+                                    this.EramRecReaded.Text = eramReaded.ToString();
                                     this.last_eram_index++;
                                     // Records are read one per reply. A stop request ends the
                                     // chain after the current record. Otherwise the next request
@@ -921,7 +916,7 @@ namespace SELVOMEX
                                         // slot.
                                         this.track_offset_number = 8;
                                         DateTime epoch = new DateTime(0x7da, 1, 1);
-                                        this.StartProfile = epoch.AddSeconds((double) (((packet[11] + (packet[12] * 0x100)) + ((packet[13] * 0x100) * 0x100)) + (((packet[14] * 0x100) * 0x100) * 0x100)));
+                                        this.StartProfile = epoch.AddSeconds((((packet[11] + (packet[12] * 0x100)) + ((packet[13] * 0x100) * 0x100)) + (((packet[14] * 0x100) * 0x100) * 0x100)));
                                         this.profile_cells_count = packet[7];
                                         this.is_first_record = false;
                                     }
@@ -984,7 +979,7 @@ namespace SELVOMEX
                                     if (this.is_first_record)
                                     {
                                         DateTime epoch = new DateTime(0x7da, 1, 1);
-                                        this.StartProfile = epoch.AddSeconds((double) (((packet[11] + (packet[12] * 0x100)) + ((packet[13] * 0x100) * 0x100)) + (((packet[14] * 0x100) * 0x100) * 0x100)));
+                                        this.StartProfile = epoch.AddSeconds((((packet[11] + (packet[12] * 0x100)) + ((packet[13] * 0x100) * 0x100)) + (((packet[14] * 0x100) * 0x100) * 0x100)));
                                         this.profile_cells_count = packet[7];
                                     }
                                     else
