@@ -1045,8 +1045,8 @@ namespace SELVOMEX
                             {
                                 // Test result as a little-endian 32-bit unsigned value. The value
                                 // is still decoded as an ordinary variable below.
-                                uint setmaxtest = (((Convert.ToUInt32(packet[index]) + Convert.ToUInt32(packet[index + 1]) * 0x100) + Convert.ToUInt32(packet[index + 2]) * 0x100 * 0x100) + Convert.ToUInt32(packet[index + 3]) * 0x100 * 0x100 * 0x100);
-                                this.ShowTestRes(setmaxtest);
+                                uint testResult = (((Convert.ToUInt32(packet[index]) + Convert.ToUInt32(packet[index + 1]) * 0x100) + Convert.ToUInt32(packet[index + 2]) * 0x100 * 0x100) + Convert.ToUInt32(packet[index + 3]) * 0x100 * 0x100 * 0x100);
+                                this.ShowTestRes(testResult);
                             }
                             // Generic decode by the variable's type. "s" is text that ends at 0x00
                             // or 0xFF (the terminator itself is added to the text). "b" takes the
