@@ -43,7 +43,6 @@ namespace SELVOMEX
         /// </summary>
         public string ParseProfileRecord(List<byte> packet)
         {
-            string toReturn = "";
             // Example: packet[0]=0x10, packet[1]=0x02 gives 0x210 = 528 ms since the previous
             // sample.
             int offset = packet[1] * 0x100 + packet[0];
@@ -67,9 +66,8 @@ namespace SELVOMEX
             Profile[cell].Rows.Add(new object[]{profile_number,t.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss.fff"),
             toffset,x,y,z});
 
-            toReturn = (profile_number) + ") " + t.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss.fff") + ": " + x.ToString() + ": "
+            return profile_number + ") " + t.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss.fff") + ": " + x.ToString() + ": "
                 + y.ToString() + ": " + z.ToString();
-            return toReturn;
         }
         /// <summary>
         /// Decodes one GNSS track point. Byte 0 is the validity flag (1 = valid), bytes 1–2 are
@@ -136,7 +134,7 @@ namespace SELVOMEX
             // Returns the first entry with a matching id, or null if none matches.
             for (int i = 0; i < CV_List.Count; i++)
             {
-                if (((ConfVar)CV_List[i]).id == id) return ((ConfVar)CV_List[i]);
+                if (CV_List[i].id == id) return CV_List[i];
             }
             return null;
         }
@@ -147,7 +145,7 @@ namespace SELVOMEX
             // Returns 0 when no id matches, which cannot be told apart from a match at index 0.
             for (int i = 0; i < CV_List.Count; i++)
             {
-                if (((ConfVar)CV_List[i]).id == id) return i;
+                if (CV_List[i].id == id) return i;
             }
             return 0;
         }
@@ -765,9 +763,8 @@ namespace SELVOMEX
             {
                 w2 = w1;
                 w1 = w0;
-                w0 = (double)ind[i]; 
-                double s = 0;
-                s = _a0 * w0 + _a1 * w1 + _a2 * w2 - _b1 * w1_prev - _b2 * w2_prev;
+                w0 = ind[i]; 
+                double s = _a0 * w0 + _a1 * w1 + _a2 * w2 - _b1 * w1_prev - _b2 * w2_prev;
                 outd[i] = s;
                 w2_prev = w1_prev;
                 w1_prev = s;
@@ -786,8 +783,8 @@ namespace SELVOMEX
         {
             List<double> cfc60_res = new List<double>();
            
-                int interval = Convert.ToInt32(50);
-                int overlay = Convert.ToInt32(50);
+                int interval = 50;
+                int overlay = 50;
 
                 for (int i = 0; i < data.Count; i += interval)
                 {
