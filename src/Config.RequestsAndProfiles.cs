@@ -94,30 +94,30 @@ namespace SELVOMEX
 
                 double lat_multiplier = 1;
                 if (packet[1] == 1) lat_multiplier = -1;
-                double lon_mutliplier = 1;
-                if (packet[2] == 1) lon_mutliplier = -1;
+                double lon_multiplier = 1;
+                if (packet[2] == 1) lon_multiplier = -1;
                 if (gpsValid)
                 {
                     // Bytes 4–7 are an unsigned little-endian 32-bit value, scaled so that
                     // 0xFFFFFFFF maps to 90. For example, 0x80000000 gives about 45.0.
-                    double iglat = (uint)(packet[4] + packet[5] * 256 + packet[6] * 256 * 256 + packet[7] * 256 * 256 * 256);
-                    iglat = iglat * 90.0000d / 0xffffffffu * lat_multiplier;
+                    double lat = (uint)(packet[4] + packet[5] * 256 + packet[6] * 256 * 256 + packet[7] * 256 * 256 * 256);
+                    lat = lat * 90.0000d / 0xffffffffu * lat_multiplier;
 
                     // Bytes 8–11 use the same scaling to a full range of 180.
-                    double iglon = (uint)(packet[8] + packet[9] * 256 + packet[10] * 256 * 256 + packet[11] * 256 * 256 * 256);
-                    iglon = iglon * 180.0000d / 0xffffffffu * lon_mutliplier;
+                    double lon = (uint)(packet[8] + packet[9] * 256 + packet[10] * 256 * 256 + packet[11] * 256 * 256 * 256);
+                    lon = lon * 180.0000d / 0xffffffffu * lon_multiplier;
 
                     // Speed is little-endian in hundredths. For example, 0x04D2 = 1234 gives
                     // 12.34. The direction field is an unscaled little-endian 16-bit value.
-                    double igspd = (packet[12] + packet[13] * 256) / 100.0d;
-                    double igdir = packet[14] + packet[15] * 256;
+                    double speed = (packet[12] + packet[13] * 256) / 100.0d;
+                    double direction = packet[14] + packet[15] * 256;
 
-                    toReturn += " lat=" + iglat.ToString() + " lon=" + iglon.ToString() + " dir=" + igdir.ToString() + " spd=" + igspd.ToString();
+                    toReturn += " lat=" + lat.ToString() + " lon=" + lon.ToString() + " dir=" + direction.ToString() + " spd=" + speed.ToString();
 
                     // A KML coordinate needs '.' as the decimal mark and comma-separated fields,
                     // so culture-dependent separators are replaced here. The order is longitude,
                     // latitude, then the direction value. Only valid points are added.
-                    kml_track.Add(iglon.ToString().Replace(',','.') + "," + iglat.ToString().Replace(',','.') + "," + igdir.ToString().Replace(',','.'));
+                    kml_track.Add(lon.ToString().Replace(',','.') + "," + lat.ToString().Replace(',','.') + "," + direction.ToString().Replace(',','.'));
                 }
 
                 return toReturn;
