@@ -382,7 +382,7 @@ namespace SELVOMEX
             }
         }
         // типа поиска записи в ERAM 
-        private void readERAMRec(int type, List<byte> timestump)
+        private void readERAMRec(int type, List<byte> recordKey)
         {
             if (!MainForm.GetIsConnected())
             {
@@ -398,10 +398,10 @@ namespace SELVOMEX
                 userData.Add(c);
                 userData.Add((byte)(header % 256));
                 userData.Add(Convert.ToByte(type));
-                userData.Add(timestump[0]);
-                userData.Add(timestump[1]);
-                userData.Add(timestump[2]);
-                userData.Add(timestump[3]);
+                userData.Add(recordKey[0]);
+                userData.Add(recordKey[1]);
+                userData.Add(recordKey[2]);
+                userData.Add(recordKey[3]);
                 MainForm.SendUserCommand(userData);
             }
         }
