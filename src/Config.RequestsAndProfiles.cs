@@ -564,8 +564,8 @@ namespace SELVOMEX
                 userData.Add((byte)(header % 256));
                 // The cell is encoded as -(cell+2) and truncated to a byte. Cell 0 gives 0xFE. The
                 // "current" value -257 becomes 255, then 257, then -257, which truncates to 0xFF.
-                byte bCell1 = (byte)(((byte)cell + 2) * (-1));
-                userData.Add(bCell1);
+                byte cellByte = (byte)(((byte)cell + 2) * (-1));
+                userData.Add(cellByte);
                 // The offset is sent as two bytes, most significant first, so values above 65535
                 // wrap.
                 userData.Add((byte)(offset/256));
@@ -649,8 +649,8 @@ namespace SELVOMEX
             c |= 0x40;
             userData.Add(c);
             userData.Add((byte)(header % 256));
-            byte bCell1 = (byte)(((byte)cell + 2) * (-1));
-            userData.Add(bCell1);
+            byte cellByte = (byte)(((byte)cell + 2) * (-1));
+            userData.Add(cellByte);
             userData.Add((byte)(offset / 256));
             userData.Add((byte)(offset % 256));
             MainForm.AddToLog("Запрос на чтение профиля № " + cell.ToString() + " смещение - " + offset.ToString());
@@ -728,15 +728,15 @@ namespace SELVOMEX
             double cutt_off_frequency_in_hz = (100.00d * 0.6);
 
             double w0;
-            double w0_to_fs;
+            double sample_period_in_s;
 
             double K;
             double K0;
 
-            w0_to_fs = ((1.0 / fs_in_hz));
+            sample_period_in_s = ((1.0 / fs_in_hz));
             double new_cutt_f = cutt_off_frequency_in_hz * 2.0775;
             w0 = 2 * Math.PI * new_cutt_f * 1;
-            K = Math.Tan(w0 * w0_to_fs * 0.50000);
+            K = Math.Tan(w0 * sample_period_in_s * 0.50000);
             K0 = K * K;
 
             a0 = K0 / (1 + Math.Sqrt(2)*K+K0);
@@ -774,9 +774,9 @@ namespace SELVOMEX
         //return mas such as reverse
         public List<double> reverse_mass(List<double> in_mass)
         {
-            List<double> roturn_mass = new List<double>();
-            for (int i=in_mass.Count-1;i>=0;i--) roturn_mass.Add(in_mass[i]);
-            return roturn_mass;
+            List<double> reversed = new List<double>();
+            for (int i=in_mass.Count-1;i>=0;i--) reversed.Add(in_mass[i]);
+            return reversed;
         }
         // CFC60 calculate
         public List<double> cfc60_calculate(List<double> data)
