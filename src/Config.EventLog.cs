@@ -296,7 +296,7 @@ namespace SELVOMEX
                                     // The raw value is in tenths. For example, 7B 00 = 123 gives 12.3.
                                     Double ASI15 = (Double)(data[pos + 2] + data[pos + 3] * 256) / 10;
                                 
-                                    debugSTR.Add("\t\t ASI15 - " + Math.Round((Double)ASI15,2).ToString());
+                                    debugSTR.Add("\t\t ASI15 - " + Math.Round(ASI15,2).ToString());
 
                                     // The crash type is a bit set: several bits can be set
                                     // together, each adds its own line, and a zero byte adds none.
@@ -430,7 +430,7 @@ namespace SELVOMEX
 
                                 // The byte is a signed two's-complement temperature. For example,
                                 // 0xF6 gives -10.
-                                int Temperature = (Int16)Convert.ToInt16((sbyte)data[pos + 3]);
+                                int Temperature = (sbyte)data[pos + 3];
 
                                 debugSTR.Add("\t\t Temperature - " + Temperature.ToString());
 
@@ -450,7 +450,7 @@ namespace SELVOMEX
                                 voltage = data[pos + 3] * 2 / 100.0;
                                 debugSTR.Add("\t\t Voltage - " + voltage.ToString());
 
-                                Temperature = (Int16)Convert.ToInt16((sbyte)data[pos + 4]);
+                                Temperature = (sbyte)data[pos + 4];
 
                                 debugSTR.Add("\t\t Temperature - " + Temperature.ToString());
 
@@ -755,10 +755,10 @@ namespace SELVOMEX
 
                                 // Signed 16-bit little-endian value. For example, FF FF gives -1,
                                 // and 10 00 gives 16.
-                                Int16 zrate = (Int16)((Int16)data[pos + 3] + (Int16)((Int16)data[pos + 4] << 8));
+                                Int16 zrate = (Int16)(data[pos + 3] + (data[pos + 4] << 8));
                                 debugSTR.Add("\t\t Rate = " + zrate.ToString(""));
 
-                                Int16 zangle = (Int16)((Int16)data[pos + 5] + (Int16)((Int16)data[pos + 6] << 8));
+                                Int16 zangle = (Int16)(data[pos + 5] + (data[pos + 6] << 8));
                                 debugSTR.Add("\t\t Angle = " + zangle.ToString(""));
 
                                 // The raw byte counts steps of 100 ms. For example, 0x05 gives
