@@ -233,27 +233,27 @@ namespace SELVOMEX
         /// 0x51 marker and a record count. Each record is a type byte, a length byte, a 4-byte
         /// little-endian time and then that many data bytes.
         /// </summary>
-        public void parseLogRec(List<byte> MSD)
+        public void parseLogRec(List<byte> logData)
         {
 
             // This edits the caller's list in place.
-            MSD.RemoveRange(0, 6);
+            logData.RemoveRange(0, 6);
 
-            if (MSD[0] != 0x51)
+            if (logData[0] != 0x51)
             {
                 ERAMRecListBox.Items.Add("Error Log Record Format");
                 return;
             }
 
-            int numLogRecs = MSD[1];
+            int numLogRecs = logData[1];
 
-            int muxL = 2;
+            int recordPos = 2;
 
             for (int j = 0; j < numLogRecs; j++)
             {
                 // The time is Unix seconds in little-endian order. It is read as a signed int, so
                 // a top byte of 0x80 or above gives a time before 1970.
-                int time = MSD[muxL + 2] + MSD[muxL + 3] * 256 + MSD[muxL + 4] * 256 * 256 + (MSD[muxL + 5] * 256 * 256 * 256);
+                int time = logData[recordPos + 2] + logData[recordPos + 3] * 256 + logData[recordPos + 4] * 256 * 256 + (logData[recordPos + 5] * 256 * 256 * 256);
                 // DateTime(1970,1,1) has Kind Unspecified, and ToLocalTime treats Unspecified as
                 // UTC, so the result is the epoch time converted to local time.
                 DateTime D_t = new DateTime(1970, 1, 1);
@@ -261,21 +261,21 @@ namespace SELVOMEX
                 D_t = D_t.ToLocalTime();
 
 
-                List<byte> selfTestLog = new List<byte>();
+                List<byte> recordData = new List<byte>();
 
-                for (int i = 0; i < MSD[muxL + 1]; i++)
+                for (int i = 0; i < logData[recordPos + 1]; i++)
                 {
-                    selfTestLog.Add(MSD[muxL + 6 + i]);
+                    recordData.Add(logData[recordPos + 6 + i]);
                 }
 
-                // Only type 0x01 (self-test) is printed. Other types are skipped, but muxL still
+                // Only type 0x01 (self-test) is printed. Other types are skipped, but recordPos still
                 // advances past them.
-                if (MSD[muxL] == 0x01)
+                if (logData[recordPos] == 0x01)
                 {
                     string resChar = "";
                     // Byte 0 of the self-test data is the result code. Bytes 1 to 16 are one flag
                     // each per subsystem, where any nonzero value means that subsystem failed.
-                    switch (selfTestLog[0])
+                    switch (recordData[0])
                     {
                         case 1:
                             resChar = "I";
@@ -292,9 +292,9 @@ namespace SELVOMEX
 
                     bool AllOK = true;
 
-                    for (int i = 1; i < selfTestLog.Count; i++)
+                    for (int i = 1; i < recordData.Count; i++)
                     {
-                        if (selfTestLog[i] != 0)
+                        if (recordData[i] != 0)
                         {
                             AllOK = false;
                             switch (i)
@@ -359,8 +359,8 @@ namespace SELVOMEX
                 }
 
                 // Advances past the 6 fixed bytes plus the data. For example, a record with length
-                // 17 moves muxL forward by 23.
-                muxL += 6 + MSD[muxL + 1];
+                // 17 moves recordPos forward by 23.
+                recordPos += 6 + logData[recordPos + 1];
             }
 
 
