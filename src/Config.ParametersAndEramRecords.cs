@@ -381,10 +381,10 @@ namespace SELVOMEX
                 return;
             }
 
-            int erarTime = MSD[1] + MSD[2] * 256 + MSD[3] * 256 * 256 + MSD[4] * 256 * 256 * 256;
+            int recordTime = MSD[1] + MSD[2] * 256 + MSD[3] * 256 * 256 + MSD[4] * 256 * 256 * 256;
 
             DateTime D_t = new DateTime(1970, 1, 1);
-            D_t = D_t.AddSeconds(erarTime);
+            D_t = D_t.AddSeconds(recordTime);
             D_t = D_t.ToLocalTime();
 
             ERAMRecListBox.Items.Add("ERAM Record Time (Local): " + D_t.ToString());
@@ -433,29 +433,28 @@ namespace SELVOMEX
             if ((MSD[8] & 0x04) == 0x04) s = "true";
             ERAMRecListBox.Items.Add("PositionCanBeTrusted: " + s);
 
-            byte ratatype = 0;
             // Bits 3 to 7 of byte 8 hold the vehicle type, counted from 0. The increment maps it
             // onto the 1-based cases below, so a field value of 0 gives M1.
-            ratatype = (byte)((MSD[8] >> 3) & 0x1F);
-            string rataTypeString;
-            switch (++ratatype)
+            byte vehicleType = (byte)((MSD[8] >> 3) & 0x1F);
+            string vehicleTypeName;
+            switch (++vehicleType)
             {
-                case 1: rataTypeString = "passenger (category M1)"; break;
-                case 2: rataTypeString = "bus (category M2)"; break;
-                case 3: rataTypeString = "bus (category M3)"; break;
-                case 4: rataTypeString = "light truck (category N1)"; break;
-                case 5: rataTypeString = "heavy truck (category N2)"; break;
-                case 6: rataTypeString = "Heavy Freight machine (category N3)"; break;
-                case 7: rataTypeString = "motorcycle (category L1e)"; break;
-                case 8: rataTypeString = "motorcycle (category L2e)"; break;
-                case 9: rataTypeString = "motorcycle (category L3e)"; break;
-                case 10: rataTypeString = "motorcycle (category L4e)"; break;
-                case 11: rataTypeString = "motorcycle (category L5e)"; break;
-                case 12: rataTypeString = "motorcycle (category L6e)"; break;
-                case 13: rataTypeString = "motorcycle (category L7e)"; break;
-                default: rataTypeString = "unknown"; break;
+                case 1: vehicleTypeName = "passenger (category M1)"; break;
+                case 2: vehicleTypeName = "bus (category M2)"; break;
+                case 3: vehicleTypeName = "bus (category M3)"; break;
+                case 4: vehicleTypeName = "light truck (category N1)"; break;
+                case 5: vehicleTypeName = "heavy truck (category N2)"; break;
+                case 6: vehicleTypeName = "Heavy Freight machine (category N3)"; break;
+                case 7: vehicleTypeName = "motorcycle (category L1e)"; break;
+                case 8: vehicleTypeName = "motorcycle (category L2e)"; break;
+                case 9: vehicleTypeName = "motorcycle (category L3e)"; break;
+                case 10: vehicleTypeName = "motorcycle (category L4e)"; break;
+                case 11: vehicleTypeName = "motorcycle (category L5e)"; break;
+                case 12: vehicleTypeName = "motorcycle (category L6e)"; break;
+                case 13: vehicleTypeName = "motorcycle (category L7e)"; break;
+                default: vehicleTypeName = "unknown"; break;
             }
-            ERAMRecListBox.Items.Add("VehicleType: " + rataTypeString);
+            ERAMRecListBox.Items.Add("VehicleType: " + vehicleTypeName);
 
 
             string vin = "";
@@ -691,10 +690,10 @@ namespace SELVOMEX
                 return;
             }
 
-            int erarTime = ERR[1] + ERR[2] * 256 + ERR[3] * 256 * 256 + ERR[4] * 256 * 256 * 256;
+            int recordTime = ERR[1] + ERR[2] * 256 + ERR[3] * 256 * 256 + ERR[4] * 256 * 256 * 256;
 
             DateTime D_t = new DateTime(1970, 1, 1);
-            D_t = D_t.AddSeconds(erarTime);
+            D_t = D_t.AddSeconds(recordTime);
             D_t = D_t.ToLocalTime();
 
             ERAMRecListBox.Items.Add("ERAM Record Time (Local): " + D_t.ToString());
