@@ -201,9 +201,8 @@ namespace SELVOMEX
 
             if (CV_List[index].type == "w") // Если тип целое беззнаковое 16 бит
             {
-                ushort tmp = 0;
+                ushort tmp = Convert.ToUInt16(s);
 
-                tmp = Convert.ToUInt16(s);
                 // This is little-endian, low byte first. For example, 1000 is sent as 0xE8 0x03.
                 MSD.Add((byte)(tmp % 256));
                 MSD.Add((byte)(tmp / 256));
@@ -212,9 +211,8 @@ namespace SELVOMEX
 
             if (CV_List[index].type == "l") // Если тип целое беззнаковое 32 бит
             {
-                UInt32 tmp = 0;
+                UInt32 tmp = Convert.ToUInt32(s);
 
-                tmp = Convert.ToUInt32(s);
                 // The (byte) casts keep only the low 8 bits of each quotient, so this sends the
                 // four bytes low to high. For example, 0x12345678 is sent as 78 56 34 12.
                 MSD.Add((byte)(tmp % 256));
