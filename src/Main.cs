@@ -226,12 +226,12 @@ namespace SELVOMEX
             {
             }
         }
-        private delegate void GetDeviceListCollback();
+        private delegate void GetDeviceListCallback();
         private void GetDeviceList()
         {
             if (this.InvokeRequired)
             {
-                GetDeviceListCollback d = new GetDeviceListCollback(GetDeviceList);
+                GetDeviceListCallback d = new GetDeviceListCallback(GetDeviceList);
                 this.Invoke(d);
                 return;
             }
@@ -239,7 +239,7 @@ namespace SELVOMEX
             if (StartTCPcheckBox.Checked == true)
             {
                 ComPortSelector.Items.Clear();
-                ComPortSelector.Items.AddRange(RemouteAddrList.ToArray());
+                ComPortSelector.Items.AddRange(RemoteAddrList.ToArray());
                 ComPortSelector.Text = "";
                 if (ComPortSelector.Items.Count > 0)
                     ComPortSelector.SelectedIndex = 0;
@@ -535,7 +535,7 @@ namespace SELVOMEX
 
         protected void SystemDataProcess(List<byte> packet)
         {
-            if (crc_chek(packet) == false)
+            if (crc_check(packet) == false)
             {
                 string mess = "";
                 for (int i = 0; i < packet.Count; i++)
@@ -918,7 +918,7 @@ namespace SELVOMEX
         }
 
         List<XF.IConnection> ConnList = new List<XF.IConnection>();
-        List<string> RemouteAddrList = new List<string>();
+        List<string> RemoteAddrList = new List<string>();
         XF.IConnection CurrentTCPConnection = null;
 
         void ProcessTCPRequest(XF.IConnection connection)
@@ -953,7 +953,7 @@ namespace SELVOMEX
                                     len = 16;
                                 else
                                     len = bytes;
-                                RemouteAddrList.Add(System.Text.Encoding.ASCII.GetString(buffer, 0, len));
+                                RemoteAddrList.Add(System.Text.Encoding.ASCII.GetString(buffer, 0, len));
                                 GetDeviceList();
                             }
                             else
@@ -964,8 +964,8 @@ namespace SELVOMEX
                                     len = 16;
                                 else
                                     len = bytes;
-                                if (RemouteAddrList[ind].Length < 16)
-                                    RemouteAddrList[ind] = RemouteAddrList[ind] + System.Text.Encoding.ASCII.GetString(buffer, 0, len);
+                                if (RemoteAddrList[ind].Length < 16)
+                                    RemoteAddrList[ind] = RemoteAddrList[ind] + System.Text.Encoding.ASCII.GetString(buffer, 0, len);
                                 GetDeviceList();
                             }
                         }
@@ -1011,7 +1011,7 @@ namespace SELVOMEX
                     PortClose();
                 int ind = ConnList.IndexOf(connection);
                 ConnList.RemoveAt(ind);
-                RemouteAddrList.RemoveAt(ind);
+                RemoteAddrList.RemoveAt(ind);
                 GetDeviceList();
             }
             catch(Exception e)
@@ -1054,7 +1054,7 @@ namespace SELVOMEX
                         return;
                     }
 
-                    int ind = RemouteAddrList.IndexOf(ComPortSelector.Text);
+                    int ind = RemoteAddrList.IndexOf(ComPortSelector.Text);
                     if (ind == -1)
                     {
                         MessageBox.Show("Указанное устройство уже отключилось", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1111,7 +1111,7 @@ namespace SELVOMEX
 
         private void UserDataProcess(List<byte> packet)
         {
-            if (crc_chek(packet) == false)
+            if (crc_check(packet) == false)
             {
                 string mess = "";
                 for (int i = 0; i < packet.Count; i++)
@@ -1130,20 +1130,20 @@ namespace SELVOMEX
             return (short)(b0 + (b1 << 8));
         }
 
-        private delegate void DebugDataProcessCollback(List<byte> packet, DateTime time);
+        private delegate void DebugDataProcessCallback(List<byte> packet, DateTime time);
         public void DebugDataProcess(List<byte> packet, DateTime time)
         {
             // Packets read on the USB or TCP worker thread set this form's labels and charts: they are handled on its own thread.
             if (this.InvokeRequired)
             {
-                DebugDataProcessCollback d = new DebugDataProcessCollback(DebugDataProcess);
+                DebugDataProcessCallback d = new DebugDataProcessCallback(DebugDataProcess);
                 this.Invoke(d, new object[] { packet, time });
                 return;
             }
             Color color = System.Drawing.Color.White;
             AllPacketsCount++;
             packets_in_minute++;
-            if (crc_chek(packet) == false)
+            if (crc_check(packet) == false)
             {
                 string mess = "";
                 for (int i = 0; i < packet.Count; i++)
@@ -1716,17 +1716,17 @@ namespace SELVOMEX
                 return id_str;
             }
         }
-        private delegate void DebugStateProcessCollback(List<byte> packet);
+        private delegate void DebugStateProcessCallback(List<byte> packet);
         private void DebugStateProcess(List<byte> packet)
         {
             if (this.InvokeRequired)
             {
-                DebugStateProcessCollback d = new DebugStateProcessCollback(DebugStateProcess);
+                DebugStateProcessCallback d = new DebugStateProcessCallback(DebugStateProcess);
                 this.Invoke(d, new object[] { packet });
             }
             else
             {
-                if (crc_chek(packet) == false)
+                if (crc_check(packet) == false)
                 {
                     return;
                 }
@@ -1772,7 +1772,7 @@ namespace SELVOMEX
             }
         }
 
-        private bool crc_chek(List<byte> packet)
+        private bool crc_check(List<byte> packet)
         {
             byte crc = 0;
             for (int j = 0; j < packet.Count; j++)
@@ -1810,12 +1810,12 @@ namespace SELVOMEX
         }
 
 
-        private delegate void addToUserLogCollback(string msg);
+        private delegate void addToUserLogCallback(string msg);
         private void addToUserLog(string msg)
         {
             if (this.InvokeRequired)
             {
-                addToUserLogCollback d = new addToUserLogCollback(addToUserLog);
+                addToUserLogCallback d = new addToUserLogCallback(addToUserLog);
                 this.Invoke(d, new object[] { msg });
             }
             else
@@ -1874,13 +1874,13 @@ namespace SELVOMEX
 
         public List<string> added_legend = new List<string>();
 
-        private delegate void DebugLineAddCollback(string task, string type, string msg, Color textColor, Color backColor, DateTime now, string msg_id, string sig_id);
+        private delegate void DebugLineAddCallback(string task, string type, string msg, Color textColor, Color backColor, DateTime now, string msg_id, string sig_id);
 
         private void DebugLineAdd(string task, string type, string msg, Color textColor, Color backColor, DateTime now, string msg_id, string sig_id)
         {
             if (this.InvokeRequired)
             {
-                DebugLineAddCollback d = new DebugLineAddCollback(DebugLineAdd);
+                DebugLineAddCallback d = new DebugLineAddCallback(DebugLineAdd);
                 this.Invoke(d, new object[] { task, type, msg, textColor, backColor, now, msg_id, sig_id });
                 return;
             }
