@@ -426,7 +426,7 @@ namespace SELVOMEX
         int rcv_state = 0;
         int packet_id = 0;
         int debug_id = 0;
-        int length1 = 0;
+        int length_hi = 0;
         int length = 0;
         List<byte> packet = new List<byte>();
 
@@ -448,7 +448,7 @@ namespace SELVOMEX
             {
                 if (packet_id == 1 || packet_id == 4)
                 {
-                    length1 = buf;
+                    length_hi = buf;
                     packet.Add(buf);
                     rcv_state = 3;
                 }
@@ -500,7 +500,7 @@ namespace SELVOMEX
             }
             else if (rcv_state == 3)
             {
-                length = length1 * 256 + buf - 2;
+                length = length_hi * 256 + buf - 2;
                 if ((length > 1024) || (length < 0))
                 {
                     AddToLog(String.Format("Error length recived - {0}", length.ToString()));
@@ -526,7 +526,7 @@ namespace SELVOMEX
                 }
                 else
                 {
-                    length1 = buf;
+                    length_hi = buf;
                     packet.Add(buf);
                     rcv_state = 3;
                 }
@@ -1276,14 +1276,14 @@ namespace SELVOMEX
                 }
                 else if (type == "ASI15")
                 {
-                    byte h = packet[7 + len];
-                    byte l = packet[8 + len];
-                    byte h1 = packet[9 + len];
-                    byte l1 = packet[10 + len];
+                    byte l = packet[7 + len];
+                    byte h = packet[8 + len];
+                    byte l1 = packet[9 + len];
+                    byte h1 = packet[10 + len];
 
-                    double asi0 = (((l * 256) + h) * 5.0) / 32768.0;
-                    double asi1 = (((l1 * 256) + h1) * 5.0) / 32768.0;
-                    data = h.ToString("x2") + " " + l.ToString("x2") + " " + h1.ToString("x2") + " " + l1.ToString("x2") + " asi0=" + asi0.ToString("0.000000") + " asi1=" + asi1.ToString("0.000000");
+                    double asi0 = (((h * 256) + l) * 5.0) / 32768.0;
+                    double asi1 = (((h1 * 256) + l1) * 5.0) / 32768.0;
+                    data = l.ToString("x2") + " " + h.ToString("x2") + " " + l1.ToString("x2") + " " + h1.ToString("x2") + " asi0=" + asi0.ToString("0.000000") + " asi1=" + asi1.ToString("0.000000");
 
                     if (maxASI < asi0)
                     {
@@ -1636,13 +1636,13 @@ namespace SELVOMEX
                 s += BitConverter.ToSingle(packet.GetRange(8, 4).ToArray(), 0).ToString() + ";";
                 this_speed = BitConverter.ToSingle(packet.GetRange(8, 4).ToArray(), 0);
                 s += BitConverter.ToSingle(packet.GetRange(12, 4).ToArray(), 0).ToString() + ";";
-                string lat_err = BitConverter.ToSingle(packet.GetRange(12, 4).ToArray(), 0).ToString();
-                lat_err = lat_err.Replace(",", ".");
+                string elevation = BitConverter.ToSingle(packet.GetRange(12, 4).ToArray(), 0).ToString();
+                elevation = elevation.Replace(",", ".");
                 s += BitConverter.ToSingle(packet.GetRange(16, 4).ToArray(), 0).ToString() + ";";
                 s += BitConverter.ToSingle(packet.GetRange(20, 4).ToArray(), 0).ToString() + ";";
-                string course_err = BitConverter.ToSingle(packet.GetRange(20, 4).ToArray(), 0).ToString();
-                while (course_err.Length < 6)
-                    course_err = "0" + course_err;
+                string utc_time = BitConverter.ToSingle(packet.GetRange(20, 4).ToArray(), 0).ToString();
+                while (utc_time.Length < 6)
+                    utc_time = "0" + utc_time;
                 s += BitConverter.ToInt16(packet.GetRange(24, 2).ToArray(), 0).ToString() + ";";
                 switch (BitConverter.ToInt16(packet.GetRange(26, 2).ToArray(), 0))
                 {
@@ -1662,9 +1662,9 @@ namespace SELVOMEX
                 s += Convert.ToChar(packet[38]).ToString() + ";";
                 s += BitConverter.ToSingle(packet.GetRange(39, 4).ToArray(), 0).ToString() + ";";
                 s += BitConverter.ToUInt32(packet.GetRange(43, 4).ToArray(), 0).ToString() + ";";
-                string nav_err = BitConverter.ToUInt32(packet.GetRange(43, 4).ToArray(), 0).ToString();
-                while (nav_err.Length < 6)
-                    nav_err = "0" + nav_err;
+                string utc_date = BitConverter.ToUInt32(packet.GetRange(43, 4).ToArray(), 0).ToString();
+                while (utc_date.Length < 6)
+                    utc_date = "0" + utc_date;
                 s += Convert.ToChar(packet[47]).ToString() + ";";
                 s += BitConverter.ToSingle(packet.GetRange(48, 4).ToArray(), 0).ToString() + ";";
                 s += BitConverter.ToSingle(packet.GetRange(52, 4).ToArray(), 0).ToString() + ";";
@@ -1673,10 +1673,10 @@ namespace SELVOMEX
                 s += BitConverter.ToSingle(packet.GetRange(62, 4).ToArray(), 0).ToString() + ";";
                 s += BitConverter.ToSingle(packet.GetRange(66, 4).ToArray(), 0).ToString();
 
-                string date = "20" + nav_err[4] + nav_err[5] + "-" + nav_err[2] + nav_err[3] + "-" + nav_err[0] + nav_err[1] + "T" +
-                              course_err[0] + course_err[1] + ":" + course_err[2] + course_err[3] + ":" + course_err[4] + course_err[5] + "Z";
+                string date = "20" + utc_date[4] + utc_date[5] + "-" + utc_date[2] + utc_date[3] + "-" + utc_date[0] + utc_date[1] + "T" +
+                              utc_time[0] + utc_time[1] + ":" + utc_time[2] + utc_time[3] + ":" + utc_time[4] + utc_time[5] + "Z";
                 string v = string.Format("<trkpt lat=\"{0}\" lon=\"{1}\"><ele>{2}</ele><time>{3}</time></trkpt>",
-                    lat, lon, lat_err, date);
+                    lat, lon, elevation, date);
                 AddToGPX(v);
 
                 return s;
