@@ -800,16 +800,14 @@ namespace SELVOMEX
                     }
                     if (s.IndexOf("top") != -1)
                     {
-                        int top = 0;
-                        top = Convert.ToInt32(columns[1]);
+                        int top = Convert.ToInt32(columns[1]);
                         if (top < 0)
                             top = 0;
                         this.Top = top;
                     }
                     if (s.IndexOf("left") != -1)
                     {
-                        int left = 0;
-                        left = Convert.ToInt32(columns[1]);
+                        int left = Convert.ToInt32(columns[1]);
                         if (left < 0)
                             left = 0;
                         this.Left = left;
@@ -1371,9 +1369,9 @@ namespace SELVOMEX
                     Int16 i16x = BitConverter.ToInt16(new byte[2] { l0, h0 }, 0);
                     Int16 i16y = BitConverter.ToInt16(new byte[2] { l1, h1 }, 0);
                     Int16 i16z = BitConverter.ToInt16(new byte[2] { l2, h2 }, 0);
-                    double x = i16x / (double)32768.0;
-                    double y = i16y / (double)32768.0;
-                    double z = i16z / (double)32768.0;
+                    double x = i16x / 32768.0;
+                    double y = i16y / 32768.0;
+                    double z = i16z / 32768.0;
 
                     data = l0.ToString("x2") + " " + h0.ToString("x2") + " " + l1.ToString("x2") + " " + h1.ToString("x2") + " " + l2.ToString("x2") + " " + h2.ToString("x2") + " x=" + x.ToString("0.000000") + " y=" + y.ToString("0.000000") + " z=" + z.ToString("0.000000");
                 }
@@ -1617,7 +1615,7 @@ namespace SELVOMEX
 
         public string getChartName(int chart_id)
         {
-            if (!chartsNames.ContainsKey((object)chart_id))
+            if (!chartsNames.ContainsKey(chart_id))
                 return "Unknown chart";
             return chartsNames[chart_id].ToString();
         }
@@ -1852,7 +1850,7 @@ namespace SELVOMEX
             }
         }
 
-        private void cfc60_process(List<double> mass, string data, bool asi)
+        private void cfc60_process(List<double> values, string data, bool asi)
         {
             string data_trimmed = data.Trim();
             string[] data_trimmed_splited = data_trimmed.Split(' ');
@@ -1862,13 +1860,13 @@ namespace SELVOMEX
                 byte buf1 = Convert.ToByte(data_trimmed_splited[i + 1], 16);
                 short buf = (short)(buf0 + (buf1 << 8));
 
-                double t = 0;
+                double value;
                 if (asi)
-                    t = (double)((buf * 5.0) / 32768.0);
+                    value = (buf * 5.0) / 32768.0;
                 else
-                    t = (double)((buf * 24.0) / 32768.0);
+                    value = (buf * 24.0) / 32768.0;
 
-                mass.Add(t);
+                values.Add(value);
             }
         }
 
@@ -2274,15 +2272,15 @@ namespace SELVOMEX
                 {
                     byte buf0 = Convert.ToByte(data_trimmed_splited[0], 16);
                     byte buf1 = Convert.ToByte(data_trimmed_splited[1], 16);
-                    double x = (double)(((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
+                    double x = (((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
 
                     buf0 = Convert.ToByte(data_trimmed_splited[2], 16);
                     buf1 = Convert.ToByte(data_trimmed_splited[3], 16);
-                    double y = (double)(((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
+                    double y = (((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
 
                     buf0 = Convert.ToByte(data_trimmed_splited[4], 16);
                     buf1 = Convert.ToByte(data_trimmed_splited[5], 16);
-                    double z = (double)(((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
+                    double z = (((short)(buf0 + (buf1 << 8))) * 24.0) / 32768.0;
                     double cnt = 1200;
                     string tmp = "";
                     if (accChart != null)
@@ -3085,8 +3083,7 @@ namespace SELVOMEX
         {
             String message = "122 099 2105540607,5 089 8031 4432510,5 210554060,75 21055406,123 +160635 -210\n\r";
 
-            Byte[] sendBytes = new Byte[80];
-            sendBytes = System.Text.Encoding.ASCII.GetBytes(message);
+            Byte[] sendBytes = System.Text.Encoding.ASCII.GetBytes(message);
 
             if (!SerialPort.IsOpen)
                 return;
