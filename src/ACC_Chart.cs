@@ -19,7 +19,7 @@ namespace SELVOMEX
         public List<DateTime> t = new List<DateTime>();
         public double al, be, ga;
         private double[] xv = new double[7], yv = new double[7], xv_ = new double[7], yv_ = new double[7];
-        private int ex_break = 0, ex_acc = 0, ex_left = 0, ex_right = 0;
+        private int ex_brake = 0, ex_acc = 0, ex_left = 0, ex_right = 0;
         public ACC_Chart()
         {
             InitializeComponent();
@@ -118,9 +118,9 @@ namespace SELVOMEX
             else
                 this.ex_acc = 0;
             if (x < (double)numericUpDown2.Value / 100 * -1)
-                this.ex_break++;
+                this.ex_brake++;
             else
-                this.ex_break = 0;
+                this.ex_brake = 0;
             if (y > (double)numericUpDown3.Value / 100)
                 this.ex_left++;
             else
@@ -135,7 +135,7 @@ namespace SELVOMEX
             // braking 0.6, left 0.4, right 0.2, otherwise 0.
             if (this.ex_acc > 10)
                 return 0.8;
-            else if (this.ex_break > 10)
+            else if (this.ex_brake > 10)
                 return 0.6;
             else if (this.ex_left > 10)
                 return 0.4;
@@ -184,11 +184,11 @@ namespace SELVOMEX
             // al stays 0.
             for (int i = 0; i < 3600; i++)
             {
-                vector n = RotateAlpha(temp, (double)i * Math.PI / 1800);
+                vector n = RotateAlpha(temp, i * Math.PI / 1800);
                 if (n.z > max.z)
                 {
                     max = n;
-                    al = (double)i * Math.PI / 1800;
+                    al = i * Math.PI / 1800;
                 }
             }
             // be is not reset here, so if no rotation gives a positive z it keeps its earlier
@@ -199,11 +199,11 @@ namespace SELVOMEX
             temp = RotateAlpha(temp, al);
             for (int i = 0; i < 3600; i++)
             {
-                vector n = RotateBeta(temp, (double)i * Math.PI / 1800);
+                vector n = RotateBeta(temp, i * Math.PI / 1800);
                 if (n.z > max.z)
                 {
                     max = n;
-                    be = (double)i * Math.PI / 1800;
+                    be = i * Math.PI / 1800;
                 }
             }
         }
@@ -217,11 +217,11 @@ namespace SELVOMEX
             max.x = 0;
             for (int i = 0; i < 3600; i++)
             {
-                vector n = RotateGamma(temp, (double)i * Math.PI / 1800);
+                vector n = RotateGamma(temp, i * Math.PI / 1800);
                 if (n.x > max.x)
                 {
                     max = n;
-                    ga = (double)i * Math.PI / 1800;
+                    ga = i * Math.PI / 1800;
                 }
 
             }
