@@ -31,7 +31,7 @@ namespace SELVOMEX
             // the call is marshalled to the form's thread and run again there.
             if (base.InvokeRequired)
             {
-                UserDataProcessCollback method = new UserDataProcessCollback(this.ProcessUserData);
+                UserDataProcessCallback method = new UserDataProcessCallback(this.ProcessUserData);
                 base.Invoke(method, new object[] { packet });
             }
             else

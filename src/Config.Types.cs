@@ -73,6 +73,6 @@ namespace SELVOMEX
             public int len;
         }
 
-        private delegate void UserDataProcessCollback(List<byte> packet);
+        private delegate void UserDataProcessCallback(List<byte> packet);
     }
 }
