@@ -145,20 +145,20 @@ namespace SELVOMEX
         /// </summary>
         private void GetButtonClick(int index)
         {
-            List<byte> MSD = new List<byte>();
+            List<byte> request = new List<byte>();
 
             int id = CV_List[index].id;
-            if (id < 64) MSD.Add((byte)id);
+            if (id < 64) request.Add((byte)id);
             else
             {
                 byte temp = (byte)(id / 256);
                 temp |= 0x40;
-                MSD.Add(temp);
-                MSD.Add((byte)(id % 256));
+                request.Add(temp);
+                request.Add((byte)(id % 256));
             }
 
 
-            MainForm.SendUserCommand(MSD);
+            MainForm.SendUserCommand(request);
             // Grey marks the row as having a request sent.
             ConfigTableModel.Rows[index].BackColor = System.Drawing.Color.FromArgb(222, 222, 222);
         }
@@ -169,16 +169,16 @@ namespace SELVOMEX
         /// </summary>
         private void SetButtonClick(int index)
         {
-            List<byte> MSD = new List<byte>();
+            List<byte> request = new List<byte>();
 
             int id = CV_List[index].id;
-            if (id < 64) MSD.Add((byte)(id | 0x80));
+            if (id < 64) request.Add((byte)(id | 0x80));
             else
             {
                 byte temp = (byte)(id / 256);
                 temp = (byte)(temp | 0x40 | 0x80);
-                MSD.Add(temp);
-                MSD.Add((byte)(id % 256));
+                request.Add(temp);
+                request.Add((byte)(id % 256));
             }
 
             // The value is taken as typed in the value column. A value that does not convert for
@@ -190,13 +190,13 @@ namespace SELVOMEX
                 // Each char is cast to a byte, keeping only its low 8 bits, and a zero byte
                 // terminates the string.
                 for (int i = 0; i < s.Length; i++)
-                    MSD.Add((byte)s[i]);
-                MSD.Add((byte)0);
+                    request.Add((byte)s[i]);
+                request.Add((byte)0);
             }
 
             if (CV_List[index].type == "b") // Если тип байт
             {
-                MSD.Add(Convert.ToByte(s));
+                request.Add(Convert.ToByte(s));
             }
 
             if (CV_List[index].type == "w") // Если тип целое беззнаковое 16 бит
@@ -204,8 +204,8 @@ namespace SELVOMEX
                 ushort tmp = Convert.ToUInt16(s);
 
                 // This is little-endian, low byte first. For example, 1000 is sent as 0xE8 0x03.
-                MSD.Add((byte)(tmp % 256));
-                MSD.Add((byte)(tmp / 256));
+                request.Add((byte)(tmp % 256));
+                request.Add((byte)(tmp / 256));
 
             }
 
@@ -215,15 +215,15 @@ namespace SELVOMEX
 
                 // The (byte) casts keep only the low 8 bits of each quotient, so this sends the
                 // four bytes low to high. For example, 0x12345678 is sent as 78 56 34 12.
-                MSD.Add((byte)(tmp % 256));
-                MSD.Add((byte)(tmp / 256));
-                MSD.Add((byte)(tmp / 65536));
-                MSD.Add((byte)(tmp / (16777216)));
+                request.Add((byte)(tmp % 256));
+                request.Add((byte)(tmp / 256));
+                request.Add((byte)(tmp / 65536));
+                request.Add((byte)(tmp / (16777216)));
 
             }
 
 
-            MainForm.SendUserCommand(MSD);
+            MainForm.SendUserCommand(request);
             ConfigTableModel.Rows[index].BackColor = System.Drawing.Color.FromArgb(222, 222, 222);
         }
         /// <summary>
